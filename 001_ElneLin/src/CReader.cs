@@ -1,0 +1,50 @@
+using System.Windows.Forms;
+using CNCResourceReader;
+
+namespace ElneLin
+{
+    /// <summary>
+    /// Holds one native resource library for the whole process.
+    /// </summary>
+    public static class CReader
+    {
+        private static NativeResourceReader r;
+
+        /// <summary>
+        /// A later call with another dll is ignored until FreeLib.
+        /// </summary>
+        public static void LoadLib(string dll)
+        {
+            if (r == null)
+            {
+                r = new NativeResourceReader(dll);
+            }
+        }
+
+        public static void FreeLib()
+        {
+            if (r != null)
+            {
+                r = null;
+            }
+        }
+
+        /// <summary>
+        /// Returns null when no library is loaded or the lookup throws.
+        /// </summary>
+        public static string ReadResource(int idx)
+        {
+            string sResource = null;
+
+            try
+            {
+                sResource = r.GetString(idx);
+            }
+            catch
+            {
+            }
+
+            return sResource;
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using os.homeip.NativeResources;
+
+namespace VelsaTo.QualityControl.UpdateManager
+{
+	/// <summary>
+	/// Controller used when no language is available. It shows a fixed error dialog and always
+	/// reports failure.
+	/// </summary>
+	public class UpdateControllerError : UpdateControllerType
+	{
+		private NativeResourceReader _ResourceReader;
+
+		public UpdateControllerError()
+		{
+			this._ResourceReader = new NativeResourceReader("Resources\\UpdateManagerRes.dll");
+		}
+
+		public bool RunUpdateManager()
+		{
+			LocalizedString message = LocalizedString.ErrorDialogTitle;
+			LocalizedString message2 = LocalizedString.ErrorNoLanguageFound;
+			UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, message, message2);
+			updateDialog.ShowDialog();
+			return false;
+		}
+	}
+}
