@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using CNCResourceReader;
+using os.homeip.NativeResources;
 
 namespace ElneLin
 {

@@ -575,12 +575,12 @@ public partial class frmMachineConfiguration  : Form
 			}
 		}
 		/// <summary>
-		/// Returns the index from FindString, which is -1 when no item matches.
+		/// Returns the index from FindStringExact, which is -1 when no item matches.
 		/// </summary>
 		private int SetComboIndex(UltraComboEditor cbo,string tofind)
 		{
 			int nIndex = -1;
-			nIndex = cbo.FindString(tofind);
+			nIndex = cbo.FindStringExact(tofind);
 			return nIndex;
 		}
 

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinExplorerBar;
 
-using PortController;
 using XMLSettings;
 
 #endregion
@@ -272,7 +271,7 @@ namespace ElneLin
             this.txtSendDelayBeforeEachLine.Text        = "0";
             this.txtSendEndTrigger.Text                 = "";
             this.txtSendIgnoreLinesContaining.Text      = "";
-            this.cboSendCRLF.SelectedItem               = this.cboSendCRLF.Items[0];
+            this.cboSendRemoveChars.SelectedItem        = this.cboSendRemoveChars.Items[0];
             this.chkSendRemoveWhiteSpace.Checked        = false;
             this.chkSendReplaceTabsWithSpaces.Checked   = false;
             this.txtSendStartTrigger.Text               = "";
@@ -506,7 +505,13 @@ namespace ElneLin
                 
                 case "Delete":
 
-                    MessageBox.Show( this, CReader.ReadResource( 1160 ) );
+                    // The machine file named in the dialog is deleted only when the user confirms.
+                    if ( MessageBox.Show( this, CReader.ReadResource( 1160 ), CReader.ReadResource( 1089 ), MessageBoxButtons.OKCancel, MessageBoxIcon.Question ) == DialogResult.OK )
+                    {
+                        if ( txtMachineFilename.Text.Length > 0 )
+                            File.Delete( txtMachineFilename.Text );
+                        ResetDialogToDefaults();
+                    }
 
                                 break;
                             
@@ -528,6 +533,37 @@ namespace ElneLin
                         // Both help entry points open this same topic.
                         m_HelpTopic = "Machine_Configuration_Dialog_Box/Information_page/Information_property_page.htm";
                         Help.ShowHelp( this, strHelpFile, HelpNavigator.Topic, m_HelpTopic );
+                    }
+
+                    break;
+
+                default:
+
+                    // The ASCII context menu of the text boxes: the edit commands act on the box
+                    // the menu was opened on, and each code item inserts its code at the caret as
+                    // \<decimal>. The code comes from the item's place in the menu (NUL..SPC, then
+                    // DEL), as some item keys carry typos.
+                    UltraTextEditor box = e.SourceControl as UltraTextEditor;
+                    if ( box == null )
+                        break;
+                    switch ( e.Tool.Key )
+                    {
+                        case "Undo": box.Undo(); break;
+                        case "Cut": box.Cut(); break;
+                        case "Copy": box.Copy(); break;
+                        case "Paste": box.Paste(); break;
+                        case "Del": box.SelectedText = ""; break;
+                        case "Select All": box.SelectAll(); break;
+                        default:
+                            foreach ( ToolBase tool in ultraToolbarsManager1.Tools )
+                            {
+                                if ( tool.Key == "ASCII" )
+                                {
+                                    int code = ( (PopupMenuTool)tool ).Tools.IndexOf( e.Tool ) - 6;
+                                    box.SelectedText = "\\" + ( code > 32 ? 127 : code );
+                                }
+                            }
+                            break;
                     }
 
                     break;

@@ -1677,7 +1677,6 @@ namespace ElneLin
                resources.ApplyResources(this.lblVersion, "lblVersion");
                this.lblVersion.Name = "lblVersion";
                this.helpProvider1.SetShowHelp(this.lblVersion, ((bool)(resources.GetObject("lblVersion.ShowHelp"))));
-               this.lblVersion.Tag = "1010";
                // 
                // cmdOK
                // 

@@ -190,13 +190,13 @@ namespace ElneLin
                 InitializeReceiveRemoveCharacters();
                 InitializeOptionSet();
                 InitializeMaskEdits();
-                // GetDefaultMachine returns a path relative to the machines folder, or null when
+                // GetDefaultMachine returns a path relative to the machines folder, or "" when
                 // no default is available.
                 CMachine oCMchine = new CMachine();
                 string strDefaultMachineFilePath = oCMchine.GetDefaultMachine();
-                // A null default means no machine is loaded. The controls then keep the defaults
+                // An empty default means no machine is loaded. The controls then keep the defaults
                 // set by the Initialize calls above, and the summary describes those values.
-                if (strDefaultMachineFilePath != null)
+                if (!string.IsNullOrEmpty(strDefaultMachineFilePath))
                 {
                     string strMachinePath = getPathToMachines();
                     // Path.Combine returns the second argument as is when it is an absolute path.
@@ -249,12 +249,12 @@ namespace ElneLin
                 CMachine oCMchine = new CMachine();
                 // An empty string means "use the default machine", but null does not: null skips
                 // loading, and the form keeps the values the Initialize calls set. The default
-                // lookup can also return null, which leads to the same outcome.
+                // lookup returns "" when none is recorded, which leads to the same outcome.
                 if (machine == "")
                 {
                     machine = oCMchine.GetDefaultMachine();
                 }
-                if (machine != null)
+                if (!string.IsNullOrEmpty(machine))
                 {
                     string strMachinePath = getPathToMachines();
                     strMachinePath = Path.Combine(strMachinePath, machine);

@@ -613,7 +613,7 @@ namespace ElneLin
             this.portController1.ReceiveBufferSize = ((short)(8192));
             this.portController1.Rts = false;
             this.portController1.RtsCts = false;
-            this.portController1.StopBits = SciCom.PortController.StopBitsValue.OneStopBit;
+            this.portController1.StopBits = SciCom.PortController.StopBitsValue.One;
             this.portController1.TraceOutput = false;
             this.portController1.TransmitBufferSize = ((short)(8192));
             this.portController1.XoffByte = ((byte)(19));
@@ -771,7 +771,7 @@ namespace ElneLin
 				{
 					outputText = new CMachine().GetDefaultMachine();
 				}
-				if (outputText == null)
+				if (string.IsNullOrEmpty(outputText))
 				{
 					cboMachine.SelectedIndex=0;
 				}
@@ -1075,13 +1075,13 @@ namespace ElneLin
 				// An unrecognised StopBits string keeps the current value, and the same holds for
 				// Parity below.
 				case "1":
-					portController1.StopBits = SciCom.PortController.StopBitsValue.OneStopBit;
+					portController1.StopBits = SciCom.PortController.StopBitsValue.One;
 					break;
 				case "1.5":
-					portController1.StopBits = SciCom.PortController.StopBitsValue.OnePointFiveStopBits;
+					portController1.StopBits = SciCom.PortController.StopBitsValue.OnePointFive;
 					break;
 				case "2":
-					portController1.StopBits = SciCom.PortController.StopBitsValue.TwoStopBits;
+					portController1.StopBits = SciCom.PortController.StopBitsValue.Two;
 					break;
 			}
 			// The stored character is a decimal code written with backslashes: "\19" becomes "19"

@@ -865,7 +865,7 @@ namespace ElneLin
                         CMachine m = new CMachine();
                         selectedMachine = m.GetDefaultMachine();
                     }
-                    if (selectedMachine == null)
+                    if (string.IsNullOrEmpty(selectedMachine))
                     {
                         cboMachine.SelectedIndex = 0;
                     }
@@ -1400,7 +1400,7 @@ namespace ElneLin
                         {
                             // Once the start trigger has been seen, every later line is eligible
                             // for sending. The line holding the trigger is sent as well.
-                            if (!bTransmitLine && tmpStr.IndexOf(thisParams.sendStartTrigger) > 0)
+                            if (!bTransmitLine && tmpStr.IndexOf(thisParams.sendStartTrigger) >= 0)
                             {
                                 bTransmitLine = true;
                             }
@@ -1416,7 +1416,7 @@ namespace ElneLin
                             {
                                 // The line holding the end trigger is not sent. The loop stops
                                 // there, but the end feed below still goes out.
-                                if (tmpStr.IndexOf(thisParams.sendEndTrigger) > 0)
+                                if (tmpStr.IndexOf(thisParams.sendEndTrigger) >= 0)
                                 {
                                     break;
                                 }
@@ -1426,7 +1426,7 @@ namespace ElneLin
 
                             if (thisParams.sendIgnoreLinesContaining.Length > 0)
                             {
-                                bIgnore = (tmpStr.IndexOf(thisParams.sendIgnoreLinesContaining) > 0);
+                                bIgnore = (tmpStr.IndexOf(thisParams.sendIgnoreLinesContaining) >= 0);
                             }
 
                             if (!bIgnore)

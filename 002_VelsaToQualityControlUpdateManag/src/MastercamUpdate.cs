@@ -18,6 +18,15 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		#endregion
 
+		public MastercamUpdate(Notification note)
+		{
+			_InstallShieldUpdate = note;
+			note.OnDownloadProgress += new DownloadProgressEventHandler(FireOnDownloadProgressUpdated);
+			note.OnDownloadComplete += new ResultEventHandler(FireOnDownloadCompleted);
+			note.OnExecuteBegin += new BeginEventHandler(FireOnUpdateStarted);
+			note.OnExecuteComplete += new ResultEventHandler(FireOnUpdateCompleted);
+		}
+
 		#region Event Handler Definitions
 
 		public delegate void ProgressStartEventHandler();

@@ -162,6 +162,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private void HelpRequested()
 		{
+			Help.ShowHelp(this._MainDialog, this._HelpFilePath);
 		}
 
 		private void CloseButtonClickedEventHandler()
@@ -173,9 +174,8 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private void UpdateButtonClickedEventHandler(Queue updateQueue)
 		{
-			// The queue is handed over before the folder prompt. A cancelled prompt unchecks
+			// The queue is handed over after the folder prompt. A cancelled prompt unchecks
 			// everything and skips the install.
-			this._Model.UpdatesToRun = updateQueue;
 			if (this._SaveForLocalUpdate)
 			{
 				FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
@@ -193,6 +193,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 					return;
 				}
 			}
+			this._Model.UpdatesToRun = updateQueue;
 			this._Model.InstallUpdates();
 		}
 

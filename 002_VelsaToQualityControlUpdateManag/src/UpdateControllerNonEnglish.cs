@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Windows.Forms;
 using System.Diagnostics;
+using os.homeip.NativeResources;
 
 namespace VelsaTo.QualityControl.UpdateManager
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Collections.Specialized;
 using System.IO;
+using os.homeip.NativeResources;
 
 namespace VelsaTo.QualityControl.UpdateManager
 {

@@ -190,9 +190,9 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		public void DisplayDownloadCompleted(string updateTitle)
 		{
-			// FindString does a case-insensitive prefix match and returns the first hit. The title
-			// must be in the list, because -1 makes RemoveAt throw.
-			int num = this._UpdateListBox.FindString(updateTitle);
+			// The row whose text equals the title exactly. The title must be in the list, because
+			// -1 makes RemoveAt throw.
+			int num = this._UpdateListBox.Items.IndexOf(updateTitle);
 			this._UpdateListBox.Items.RemoveAt(num);
 			this._UpdateListBox.EndUpdate();
 			this.EnableCloseButton();
