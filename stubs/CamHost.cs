@@ -9,6 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Microsoft.Win32;
 
@@ -55,11 +56,14 @@ namespace Stubs
             GC.SuppressFinalize(dialog);
             string machines = ((string)dialog.GetType().GetMethod("getPathToMachines").Invoke(dialog, null)).Replace('\\', '/');
 
-            // The package folder is the shared folder above common\editors\..., so the editor that
-            // the receive job looks for lies beside the machines folder.
+            // The package folder is the shared folder above common\editors\...\Machines, so the
+            // editor that the receive job looks for (under common\Editors) lies beside the machines
+            // folder; the two spellings are linked.
             string editorDir = Path.GetDirectoryName(machines);
-            string package = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(editorDir)));
+            string common = Path.GetDirectoryName(Path.GetDirectoryName(editorDir));
+            string package = Path.GetDirectoryName(common);
             Directory.CreateDirectory(machines);
+            symlink(Path.GetFileName(Path.GetDirectoryName(editorDir)), Path.Combine(common, "Editors"));
             Directory.CreateDirectory(Path.Combine(package, "resources"));
             File.Copy(Path.Combine(bin, "elnelinres.dll"), Path.Combine(package, "resources", "elnelinres.dll"), true);
             File.Copy(typeof(CamHost).Assembly.Location, Path.Combine(editorDir, "CALTATRAStart.exe"), true);
@@ -70,5 +74,8 @@ namespace Stubs
             }
             return machines;
         }
+
+        [DllImport("libc")]
+        static extern int symlink(string target, string link);
     }
 }

@@ -288,7 +288,7 @@ namespace Infragistics.Win.Misc.CommonControls
 {
     public enum AnimationType { Indeterminate4 }
 
-    // An indeterminate progress animation: a lit block runs along a row of blocks while AutoPlay is on.
+    // An indeterminate progress animation: a lit dot runs round a ring of dots while AutoPlay is on.
     public class AnimationControl : Panel
     {
         readonly Timer timer = new Timer { Interval = 120 };
@@ -303,10 +303,13 @@ namespace Infragistics.Win.Misc.CommonControls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            int n = 8, w = Math.Max(1, ClientSize.Width / n);
-            for (int i = 0; i < n; i++)
-                using (var b = new SolidBrush(timer.Enabled && i == frame % n ? Color.SteelBlue : Color.LightSteelBlue))
-                    e.Graphics.FillRectangle(b, i * w + 1, 1, w - 2, Math.Max(1, ClientSize.Height - 2));
+            int size = Math.Min(ClientSize.Width, ClientSize.Height), dot = Math.Max(3, size / 6);
+            float r = (size - dot) / 2f;
+            e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            for (int i = 0; i < 8; i++)
+                using (var b = new SolidBrush(timer.Enabled && i == frame % 8 ? Color.SteelBlue : Color.LightSteelBlue))
+                    e.Graphics.FillEllipse(b, ClientSize.Width / 2f + r * (float)Math.Sin(i * Math.PI / 4) - dot / 2f,
+                        ClientSize.Height / 2f - r * (float)Math.Cos(i * Math.PI / 4) - dot / 2f, dot, dot);
         }
         protected override void Dispose(bool disposing) { if (disposing) timer.Dispose(); base.Dispose(disposing); }
     }
@@ -489,7 +492,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         readonly List<KeyValuePair<Rectangle, object>> hits = new List<KeyValuePair<Rectangle, object>>();
         object down, hot;
         Point downAt;
-        bool dragging, dragRefused;
+        bool dragged, dragging;
 
         public UltraExplorerBar()
         {
@@ -512,7 +515,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
             hits.Clear();
             int y = 6, w = Width - 12;
             using (var bold = new Font(Font, FontStyle.Bold))
-            using (var under = new Font(Font, FontStyle.Underline))
                 foreach (var g in Groups)
                 {
                     var r = new Rectangle(6, y, w, HeaderHeight);
@@ -534,8 +536,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         if (a != null && a.Image is int && ImageListSmall != null && (int)a.Image < ImageListSmall.Images.Count)
                             img = ImageListSmall.Images[(int)a.Image];
                         if (img != null) e.Graphics.DrawImage(img, ir.X + 2, ir.Y + (ItemHeight - 16) / 2, 16, 16);
-                        TextRenderer.DrawText(e.Graphics, item.Text, item == hot ? under : Font, new Rectangle(ir.X + 22, ir.Y, ir.Width - 22, ir.Height),
+                        TextRenderer.DrawText(e.Graphics, item.Text, Font, new Rectangle(ir.X + 22, ir.Y, ir.Width - 22, ir.Height),
                             Color.FromArgb(33, 93, 198), TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+                        if (item == hot) // hot tracking underlines the item under the mouse
+                            e.Graphics.DrawLine(Pens.RoyalBlue, ir.X + 24, ir.Y + (ItemHeight + Font.Height) / 2,
+                                ir.X + 16 + TextRenderer.MeasureText(item.Text ?? "", Font).Width, ir.Y + (ItemHeight + Font.Height) / 2);
                         hits.Add(new KeyValuePair<Rectangle, object>(ir, item));
                         y += ItemHeight;
                     }
@@ -553,7 +558,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             if (e.Button != MouseButtons.Left) return;
             down = HitTest(e.Location);
             downAt = e.Location;
-            dragging = dragRefused = false;
+            dragged = dragging = false;
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {
@@ -562,13 +567,13 @@ namespace Infragistics.Win.UltraWinExplorerBar
             Cursor = h != null ? Cursors.Hand : Cursors.Default;
             if (h != hot) { hot = h; Invalidate(); }
             var item = down as UltraExplorerBarItem;
-            if (item == null || e.Button != MouseButtons.Left || dragging || dragRefused) return;
+            if (item == null || e.Button != MouseButtons.Left || dragged) return;
             if (Math.Abs(e.X - downAt.X) > SystemInformation.DragSize.Width || Math.Abs(e.Y - downAt.Y) > SystemInformation.DragSize.Height)
             {
                 var args = new CancelableItemEventArgs(item);
                 if (ItemDragging != null) ItemDragging(this, args);
+                dragged = true;
                 dragging = !args.Cancel;
-                dragRefused = args.Cancel;
             }
         }
         protected override void OnMouseUp(MouseEventArgs e)
@@ -579,18 +584,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
             down = null;
             var item = was as UltraExplorerBarItem;
             var target = up as UltraExplorerBarItem;
-            if (dragging)
+            if (dragging && target != null && target != item && target.Group == item.Group)
             {
-                if (item != null && target != null && target != item && target.Group == item.Group)
-                {
-                    var list = item.Group.Items.List;
-                    list.Remove(item);
-                    list.Insert(list.IndexOf(target) + (target.Index >= 0 && downAt.Y < e.Y ? 1 : 0), item);
-                    Invalidate();
-                }
-                return;
+                var list = item.Group.Items.List;
+                int to = list.IndexOf(target);
+                list.Remove(item);
+                list.Insert(to, item);
+                Invalidate();
             }
-            if (dragRefused || up != was) return;
+            if (dragged || up != was) return;
             var group = up as UltraExplorerBarGroup;
             if (group != null) { group.Expanded = !group.Expanded; Invalidate(); return; }
             if (item == null) return;
@@ -766,11 +768,13 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 var popup = Root(cm.Value) as PopupMenuTool;
                 if (popup == null) continue;
+                // One menu per control, so that a click knows its control however the menu was opened.
                 var menu = new ContextMenuStrip();
-                AddTools(menu.Items, popup.Tools, true, menu);
-                menu.Opening += (s, e) => { if (menu.SourceControl != null) menu.SourceControl.Focus(); };
-                cm.Key.ContextMenu = null; // Mono's TextBox brings its own edit menu, which would win over the strip
-                cm.Key.ContextMenuStrip = menu;
+                var source = cm.Key;
+                AddTools(menu.Items, popup.Tools, true, source);
+                menu.Opening += (s, e) => source.Focus();
+                source.ContextMenu = null; // Mono's TextBox brings its own edit menu, which would win over the strip
+                source.ContextMenuStrip = menu;
             }
         }
 
@@ -796,7 +800,7 @@ namespace Infragistics.Win.UltraWinToolbars
             return Tools.FirstOrDefault(t => t.Key == key);
         }
 
-        void AddTools(ToolStripItemCollection items, IEnumerable<ToolBase> tools, bool inMenu, ContextMenuStrip contextMenu)
+        void AddTools(ToolStripItemCollection items, IEnumerable<ToolBase> tools, bool inMenu, Control source)
         {
             foreach (var tool in tools)
             {
@@ -808,7 +812,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (popup != null)
                 {
                     var dropDown = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripDropDownButton();
-                    AddTools(dropDown.DropDownItems, popup.Tools, true, contextMenu);
+                    AddTools(dropDown.DropDownItems, popup.Tools, true, source);
                     item = dropDown;
                 }
                 else
@@ -817,7 +821,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     var clicked = tool;
                     item.Click += (s, e) =>
                     {
-                        if (ToolClick != null) ToolClick(this, new ToolClickEventArgs(clicked, contextMenu == null ? null : contextMenu.SourceControl));
+                        if (ToolClick != null) ToolClick(this, new ToolClickEventArgs(clicked, source));
                     };
                 }
                 var sp = root.SharedProps;

@@ -78,8 +78,7 @@ namespace SciCom
         public bool Cd { get { return Line(1); } }
         public bool Cts { get { return Line(2); } }
         public bool Dsr { get { return Line(4); } }
-        /// <summary>OnEventCharReceived fires for every EventChar received; with this set,
-        /// OnDataReceived waits for one.</summary>
+        /// <summary>With this set, OnEventCharReceived fires for every EventChar received.</summary>
         public bool EnableReadOnEventChar { get; set; }
         public char EventChar { get; set; }
         /// <summary>Events are raised from a timer on the opening thread; with this set they are posted
@@ -236,7 +235,7 @@ namespace SciCom
                 for (int i = 0; i < n; i++)
                 {
                     if (held && buffer[i] == xon) { held = false; Apply(); continue; }
-                    if (buffer[i] == (byte)EventChar) eventChars++;
+                    if (EnableReadOnEventChar && buffer[i] == (byte)EventChar) eventChars++;
                     rq.Add(buffer[i]);
                     unseen = true;
                 }
@@ -252,7 +251,7 @@ namespace SciCom
                 Fill();
                 for (; eventChars > 0; eventChars--)
                     Raise(OnEventCharReceived, h => h(this, new EventCharReceivedEventArgs { EventChar = EventChar }));
-                if (unseen && (!EnableReadOnEventChar || rq.Contains((byte)EventChar)))
+                if (unseen)
                 {
                     unseen = false;
                     Raise(OnDataReceived, h => h(this, EventArgs.Empty));

@@ -21,7 +21,7 @@ namespace Tests
         [Fact]
         public void ReceivedProgramIsSavedWithoutNulsAndOpenedInTheEditor()
         {
-            using (var cable = new Cable(6))
+            using (var cable = new Cable())
             {
                 string machine = Rig.Machine(cable.Port, "FlowControl", "1", "receiveSendWaitForXOn", "true");
                 string file = NewFile();
@@ -31,8 +31,8 @@ namespace Tests
                 Assert.Equal("\x11", cable.Wait(1));
                 cable.Send("\0\0\0%\r\nO1000\r\nG0 X0\r\n\0M30\r\n%\r\n\0\0");
                 Assert.True(receiving.Join(30000));
-                Assert.Equal("%\r\nO1000\r\nG0 X0\r\nM30\r\n%\r\n", File.ReadAllText(file));
                 Assert.Equal(new[] { CReader.ReadResource(1141) }, boxes);
+                Assert.Equal("%\r\nO1000\r\nG0 X0\r\nM30\r\n%\r\n", File.ReadAllText(file));
                 string log = Path.Combine(Path.GetDirectoryName(HostEnv.MachinesDir), "opened.log");
                 for (int i = 0; i < 100 && !(File.Exists(log) && File.ReadAllText(log).Contains(file)); i++) Thread.Sleep(100);
                 Assert.Contains(file, File.ReadAllText(log));
@@ -42,7 +42,7 @@ namespace Tests
         [Fact]
         public void StopWhileWaitingClosesThePortAndWritesNothing()
         {
-            using (var cable = new Cable(8))
+            using (var cable = new Cable())
             {
                 string machine = Rig.Machine(cable.Port);
                 string file = NewFile();

@@ -31,7 +31,7 @@ namespace Tests
         [Fact]
         public void SendWritesTheProgramBetweenTheTriggersFiltered()
         {
-            using (var cable = new Cable(0))
+            using (var cable = new Cable())
             {
                 string machine = Rig.Machine(cable.Port, "sendCRLF", @"\13\10", "sendAtStartFeed", "(FEED)", "sendAtEndFeed", "(END)",
                     "sendStartTrigger", "%", "sendEndTrigger", "M30", "sendIgnoreLinesContaining", "(SETUP", "sendRemoveChars", "*");
@@ -46,7 +46,7 @@ namespace Tests
         [Fact]
         public void WaitForXonHoldsTheSendUntilTheMachineSendsXon()
         {
-            using (var cable = new Cable(2))
+            using (var cable = new Cable())
             {
                 string machine = Rig.Machine(cable.Port, "FlowControl", "1", "sendWaitForXOn", "true", "sendCRLF", @"\10");
                 var clicked = new ManualResetEvent(false);
@@ -63,7 +63,7 @@ namespace Tests
         [Fact]
         public void StopDuringTheSendAbortsAndClosesThePort()
         {
-            using (var cable = new Cable(4))
+            using (var cable = new Cable())
             {
                 string machine = Rig.Machine(cable.Port, "sendCRLF", @"\10", "sendDelayEachLine", "1");
                 var boxes = new List<string>();
@@ -85,21 +85,24 @@ namespace Tests
     {
         public readonly string Port;
         readonly Process socat;
-        readonly FileStream far;
+        readonly FileStream farIn, farOut;
         readonly StringBuilder got = new StringBuilder();
 
-        public Cable(int n)
+        public Cable()
         {
-            Port = "/dev/ttyS9" + n;
-            string farEnd = "/dev/ttyS9" + (n + 1);
+            Port = "/dev/ttyS92";
+            string farEnd = "/dev/ttyS93";
+            File.Delete(Port); // links a killed run left behind
+            File.Delete(farEnd);
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + farEnd) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(Port) && File.Exists(farEnd)); i++) Thread.Sleep(50);
-            far = new FileStream(farEnd, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            farIn = new FileStream(farEnd, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+            farOut = new FileStream(farEnd, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
             new Thread(() =>
             {
                 var buffer = new byte[4096];
                 int n1;
-                try { while ((n1 = far.Read(buffer, 0, buffer.Length)) > 0) lock (got) got.Append(Encoding.GetEncoding(28591).GetString(buffer, 0, n1)); }
+                try { while ((n1 = farIn.Read(buffer, 0, buffer.Length)) > 0) lock (got) got.Append(Encoding.GetEncoding(28591).GetString(buffer, 0, n1)); }
                 catch (Exception) { }
             }) { IsBackground = true }.Start();
         }
@@ -116,13 +119,15 @@ namespace Tests
         public void Send(string text)
         {
             byte[] bytes = Encoding.GetEncoding(28591).GetBytes(text);
-            far.Write(bytes, 0, bytes.Length);
-            far.Flush();
+            farOut.Write(bytes, 0, bytes.Length);
+            farOut.Flush();
         }
 
         public void Dispose()
         {
-            try { socat.Kill(); socat.WaitForExit(); } catch (Exception) { }
+            Process.Start("kill", socat.Id.ToString()).WaitForExit(); // TERM: socat removes its links
+            socat.WaitForExit();
+            farOut.Dispose();
             socat.Dispose();
         }
     }
@@ -189,7 +194,7 @@ namespace Tests
                         }
                     }
                 }
-            });
+            }) { IsBackground = true }; // a failed test must not leave the run waiting on its dialog
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             return thread;

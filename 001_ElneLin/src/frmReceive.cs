@@ -1345,12 +1345,12 @@ namespace ElneLin
 				// This only re-arms the waiting state. The port was opened in InitPortController,
 				// and data is taken in portController1_OnDataReceived_1.
 				blistening = true;
-				// && binds tighter than ||. Flow control 2 therefore writes the XOn string
+				// && binds tighter than ||. Flow control 2 therefore writes the XON character
 				// whatever receiveSendWaitForXOn says, while flow control 1 writes it only when
 				// that flag is true. Any exception here, including parse errors in the settings,
 				// is ignored.
 				if(Boolean.Parse(thisParams.receiveSendWaitForXOn) && Int32.Parse(thisParams.FlowControl) == 1|| Int32.Parse(thisParams.FlowControl) == 2)
-					portController1.Write(thisParams.XOnChar, thisParams.XOnChar.Length,-1);			
+					portController1.Write(((char)portController1.XonByte).ToString(), 1,-1);			
 			}
 			catch
 			{
