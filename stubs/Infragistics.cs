@@ -162,15 +162,18 @@ namespace Infragistics.Win.UltraWinEditors
                 if (selected != null) SelectedItem = selected;
             }
         }
-        // Text no item has (typed, or set by code) leaves no item selected, as SelectedIndex -1.
+        // Typed text (or text set by code) selects the item that has it, or no item (SelectedIndex -1).
         protected override void OnTextChanged(EventArgs e)
         {
-            if (SelectedIndex >= 0 && string.Compare(base.Text, GetItemText(SelectedItem), StringComparison.CurrentCultureIgnoreCase) != 0)
+            string text = base.Text;
+            bool inStep = SelectedIndex >= 0 ? string.Compare(text, GetItemText(SelectedItem), StringComparison.CurrentCultureIgnoreCase) == 0
+                                             : FindStringExact(text) < 0;
+            if (!inStep)
             {
-                string text = base.Text;
                 int i = FindStringExact(text);
                 SelectedIndex = i;
-                if (i < 0) { base.Text = text; SelectionStart = text.Length; }
+                if (i < 0) base.Text = text;
+                SelectionStart = base.Text.Length;
                 return;
             }
             base.OnTextChanged(e);

@@ -52,13 +52,18 @@ namespace Tests
             return form;
         }
 
-        // The toolbar raises ToolClick with the tool of that key.
-        static List<string> ClickTool(frmMachineConfiguration form, string key, DialogResult answer)
+        // The toolbars manager raises ToolClick with the clicked tool and, for a context menu, the
+        // control the menu was opened on.
+        static List<string> ClickTool(frmMachineConfiguration form, ToolBase tool, Control source, DialogResult answer)
         {
             var manager = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1");
-            ToolBase tool = manager.Tools.First(t => t.Key == key);
             MethodInfo handler = form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", Private);
-            return Answering(answer, () => handler.Invoke(form, new object[] { manager, new ToolClickEventArgs(tool, null) }));
+            return Answering(answer, () => handler.Invoke(form, new object[] { manager, new ToolClickEventArgs(tool, source) }));
+        }
+
+        static ToolBase Tool(frmMachineConfiguration form, string key)
+        {
+            return Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools.First(t => t.Key == key);
         }
 
         static CMachine Snapshot(frmMachineConfiguration form)
@@ -106,11 +111,14 @@ namespace Tests
                 Assert.Equal("3", edited.FlowControl);
                 Assert.Equal("true", edited.EnableDTRDSR);
 
-                ClickTool(form, "Save", DialogResult.OK);
+                ClickTool(form, Tool(form, "Save"), null, DialogResult.OK);
 
                 AssertSame(edited, new CMachine().ReadMachineInfo(path));
                 using (frmMachineConfiguration reopened = Open(path))
+                {
                     AssertSame(edited, Snapshot(reopened));
+                    Assert.Equal("2", Field<Label>(reopened, "lblVersion").Text);
+                }
             }
         }
 
@@ -138,7 +146,7 @@ namespace Tests
                 Field<Control>(form, "cboStopBits").Text = "1.5";
                 Field<Control>(form, "cboDataBits").Text = "7";
 
-                List<string> shown = ClickTool(form, "Save", DialogResult.OK);
+                List<string> shown = ClickTool(form, Tool(form, "Save"), null, DialogResult.OK);
 
                 Assert.Equal(new[] { "Invalid" }, shown);
                 Assert.False(File.Exists(path));
@@ -154,7 +162,7 @@ namespace Tests
             {
                 Assert.Equal("Lathe", Field<Control>(form, "txtMachineName").Text);
 
-                Assert.Single(ClickTool(form, "Delete", DialogResult.OK));
+                Assert.Single(ClickTool(form, Tool(form, "Delete"), null, DialogResult.OK));
 
                 Assert.False(File.Exists(path));
                 Assert.Equal("", Field<Control>(form, "txtMachineFilename").Text);
@@ -167,18 +175,15 @@ namespace Tests
         {
             using (frmMachineConfiguration form = Open(null))
             {
-                form.Show();
                 UltraTextEditor box = Field<UltraTextEditor>(form, "txtSendEndOfFeed");
                 box.Text = "M30";
                 box.SelectionStart = 1;
                 box.SelectionLength = 0;
-                ContextMenuStrip menu = box.ContextMenuStrip;
-                menu.Show(box, 0, 0);
-                // Undo, Cut, Copy, Paste, Del, Select All, then NUL..SPC: the 27th item is code 20,
-                // whose key reads "ACSII 19    DC4 / x20".
-                menu.Items.OfType<ToolStripMenuItem>().ElementAt(26).PerformClick();
-                menu.Close();
-                form.Close();
+                // Undo, Cut, Copy, Paste, Del, Select All, then NUL..SPC: the item at place 26 is
+                // code 20, whose key reads "ACSII 19    DC4 / x20".
+                ToolBase item = ((PopupMenuTool)Tool(form, "ASCII")).Tools[26];
+
+                ClickTool(form, item, box, DialogResult.OK);
 
                 Assert.Equal(@"M\2030", box.Text);
             }

@@ -16,8 +16,8 @@ namespace Tests
 {
     /// <summary>
     /// The settings, the language choice and the update-site path (jobs U1, U4). The program reads
-    /// the .config beside UpdateManager.exe, so a test that needs other settings runs a copy of the
-    /// exe beside its own .config, in an application domain of its own (see CopyRun).
+    /// the .config beside UpdateManager.exe, so a test that needs other settings writes them there
+    /// for its run (see WithConfig).
     /// </summary>
     public class UpdateSiteTests
     {
@@ -35,9 +35,12 @@ namespace Tests
         [Fact]
         public void NoLanguageChoosesTheErrorController()
         {
-            string chosen = CopyRun(new Dictionary<string, string> { { "guid", "g" }, { "updatesite", "http://127.0.0.1:1/" } },
-                                    "Choose", null);
-            Assert.Equal(typeof(UpdateControllerError).FullName, chosen);
+            WithConfig(new Dictionary<string, string> { { "guid", "g" }, { "updatesite", "http://127.0.0.1:1/" } }, () =>
+            {
+                object chosen = typeof(UpdateController).GetField("_TheRealController", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .GetValue(new UpdateController());
+                Assert.IsType<UpdateControllerError>(chosen);
+            });
         }
 
         [Fact]
@@ -93,10 +96,9 @@ namespace Tests
             string failing = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/";
             closed.Stop();
 
-            KeepUserFile(() =>
+            KeepUserFile(() => WithConfig(new Dictionary<string, string> { { "language", "deutsch" }, { "guid", "g" }, { "updatesite", failing } }, () =>
             {
-                string result = CopyRun(new Dictionary<string, string> { { "language", "deutsch" }, { "guid", "g" }, { "updatesite", failing } },
-                                        "Run", working);
+                string result = Run(working);
                 server.Stop();
                 Assert.Equal(working, new ConfigurationManager().GetSettingAsString("updatesite"));
                 Assert.Equal(1, probes);
@@ -107,7 +109,7 @@ namespace Tests
                     Assert.Equal("True", result);
                     Assert.Equal(working, File.ReadAllLines(browserLog).Last());
                 }
-            });
+            }));
         }
 
         // Puts the user's own settings file back as it was after the test.
@@ -122,55 +124,27 @@ namespace Tests
             }
         }
 
-        // Copies UpdateManager.exe into a folder of its own beside a .config holding the given
-        // appSettings (and the shipped one's binding redirects), and runs job in a new application
-        // domain that loads the copy; returns what the job reports.
-        static string CopyRun(Dictionary<string, string> appSettings, string job, string answer)
+        // Runs test with the given appSettings in the .config beside UpdateManager.exe, then puts
+        // the shipped .config back.
+        static void WithConfig(Dictionary<string, string> appSettings, Action test)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "updsite-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string exe = Path.Combine(dir, "UpdateManager.exe");
-            File.Copy(Exe, exe);
-            XDocument config = XDocument.Load(Exe + ".config");
-            config.Root.Element("appSettings").ReplaceNodes(appSettings.Select(s => new XElement("add", new XAttribute("key", s.Key), new XAttribute("value", s.Value))));
-            config.Save(exe + ".config");
-
-            AppDomain domain = AppDomain.CreateDomain(job, null, new AppDomainSetup { ApplicationBase = Bin, ConfigurationFile = exe + ".config" });
-            domain.SetData("exe", exe);
-            domain.SetData("answer", answer);
-            domain.DoCallBack(job == "Choose" ? new CrossAppDomainDelegate(CopyJobs.Choose) : CopyJobs.Run);
-            string result = (string)domain.GetData("result");
-            Directory.Delete(dir, true);
-            return result;
-        }
-    }
-
-    /// <summary>
-    /// Runs inside the copy's domain. Only reflection reaches the program here, so that the copy,
-    /// loaded first, is the UpdateManager that this domain uses.
-    /// </summary>
-    static class CopyJobs
-    {
-        static object NewController()
-        {
-            Assembly program = Assembly.LoadFrom((string)AppDomain.CurrentDomain.GetData("exe"));
-            return Activator.CreateInstance(program.GetType("VelsaTo.QualityControl.UpdateManager.UpdateController"));
+            string shipped = File.ReadAllText(Exe + ".config");
+            try
+            {
+                XDocument config = XDocument.Parse(shipped);
+                config.Root.Element("appSettings").ReplaceNodes(appSettings.Select(s => new XElement("add", new XAttribute("key", s.Key), new XAttribute("value", s.Value))));
+                config.Save(Exe + ".config");
+                test();
+            }
+            finally { File.WriteAllText(Exe + ".config", shipped); }
         }
 
-        public static void Choose()
+        // Runs the update manager, answering the site dialog once with the answer and its Update
+        // button; should it come back, its Close button ends the run.
+        static string Run(string answer)
         {
-            object controller = NewController();
-            object real = controller.GetType().GetField("_TheRealController", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(controller);
-            AppDomain.CurrentDomain.SetData("result", real.GetType().FullName);
-        }
-
-        // Answers the site dialog once with the answer and the Update button; should it come back,
-        // its Close button ends the run.
-        public static void Run()
-        {
-            string answer = (string)AppDomain.CurrentDomain.GetData("answer");
             bool answered = false;
-            object controller = NewController();
+            UpdateController controller = new UpdateController();
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
                 timer.Tick += delegate
@@ -183,14 +157,8 @@ namespace Tests
                     }
                 };
                 timer.Start();
-                string result;
-                try { result = controller.GetType().GetMethod("RunUpdateManager").Invoke(controller, null).ToString(); }
-                catch (TargetInvocationException e)
-                {
-                    Win32Exception w = e.InnerException as Win32Exception;
-                    result = w != null ? "Win32Exception " + w.NativeErrorCode : e.InnerException.ToString();
-                }
-                AppDomain.CurrentDomain.SetData("result", result);
+                try { return controller.RunUpdateManager().ToString(); }
+                catch (Win32Exception e) { return "Win32Exception " + e.NativeErrorCode; }
             }
         }
     }
