@@ -1,4 +1,7 @@
+using System.IO;
+using System.Reflection;
 using ElneLin;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -20,6 +23,25 @@ namespace Tests
         {
             HostEnv.Part1();
             Assert.Null(CReader.ReadResource(1097));
+        }
+
+        [Fact]
+        public void FrontEndWithoutPackageFolderEndsInFileNotFound()
+        {
+            HostEnv.Part1();
+            string productKey = (string)typeof(CMachineConfig).GetField("KEY_HKEY_CURRENT_USER_X", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue();
+            string package = new CMachineConfig().GetMCAMX();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(productKey))
+            {
+                key.SetValue("Directory", Path.Combine(package, "missing"));
+                try
+                {
+                    MethodInfo main = typeof(CMainFrontEnd).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+                    TargetInvocationException e = Assert.Throws<TargetInvocationException>(() => main.Invoke(null, null));
+                    Assert.IsType<FileNotFoundException>(e.InnerException);
+                }
+                finally { key.SetValue("Directory", package); }
+            }
         }
     }
 }

@@ -1236,7 +1236,7 @@ namespace ElneLin
                     prgSendProgress.Minimum = 0;
                     prgSendProgress.Value = 0;
                     prgSendProgress.Visible = true;
-                    lblBytesSent.Text = "0";
+                    lblBytes.Text = "0";
                     lblAVI.Visible = true;
                     lblAVI.Invalidate();
                     labelStatusTQ.Text = CReader.ReadResource((int)RES_ID.WAITING);
