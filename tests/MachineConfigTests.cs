@@ -123,7 +123,7 @@ namespace Tests
         }
 
         [Fact]
-        public void VersionZeroSendTimeoutInMillisecondsReadsBackInSeconds()
+        public void VersionZeroFileReadsTimeoutInSecondsAndMissingKeysAsNoFilter()
         {
             string path = NewPath();
             var store = new XMLSettings.Settings("CALTATRAEditor", path);
@@ -134,6 +134,8 @@ namespace Tests
 
             Assert.Equal("2.5", machine.sendTimeout);
             Assert.Equal(CMachineConfig.VERSION, machine.Version);
+            // An ignore filter would drop every program line that holds it.
+            Assert.Equal("", machine.sendIgnoreLinesContaining);
         }
 
         [Fact]
@@ -167,6 +169,21 @@ namespace Tests
                 Assert.False(File.Exists(path));
                 Assert.Equal("", Field<Control>(form, "txtMachineFilename").Text);
                 Assert.Equal("", Field<Control>(form, "txtMachineName").Text);
+            }
+        }
+
+        [Fact]
+        public void NewPutsTheRemoveCharactersChoiceBackToNone()
+        {
+            string path = NewPath();
+            Assert.True(new CMachine { FileName = path, sendRemoveChars = "%" }.WriteMachineInfo());
+            using (frmMachineConfiguration form = Open(path))
+            {
+                Assert.Equal(1, Field<UltraComboEditor>(form, "cboSendRemoveChars").SelectedIndex);
+
+                ClickTool(form, Tool(form, "New"), null, DialogResult.OK);
+
+                Assert.Equal(0, Field<UltraComboEditor>(form, "cboSendRemoveChars").SelectedIndex);
             }
         }
 

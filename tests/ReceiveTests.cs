@@ -60,5 +60,35 @@ namespace Tests
                 Assert.False(File.Exists(file));
             }
         }
+
+        [Theory]
+        [InlineData("cmdClose")]
+        [InlineData("cmdStop")]
+        public void AnsweringNoWhileDataArrivesGoesOnReceiving(string button)
+        {
+            using (var cable = new Cable())
+            {
+                string machine = Rig.Machine(cable.Port);
+                string file = NewFile();
+                var boxes = new System.Collections.Generic.List<string>();
+                frmReceive shown = null;
+                Thread receiving = Rig.Start(() => new frmReceive(file, machine), form => { Rig.Click(form, "cmdReceive"); shown = (frmReceive)form; }, boxes, System.Windows.Forms.DialogResult.No);
+                for (int i = 0; i < 200 && shown == null; i++) Thread.Sleep(50);
+                cable.Send("%\r\nO1000\r\n");
+                // The question is asked only while data is arriving: click in the same UI step that sees it.
+                bool clicked = false;
+                for (int i = 0; i < 100 && !clicked; i++)
+                {
+                    Thread.Sleep(50);
+                    shown.Invoke((Action)(() => { if (Rig.Field<bool>(shown, "bReading")) { clicked = true; Rig.Click(shown, button); } }));
+                }
+                Assert.True(clicked);
+                Assert.True(Rig.Field<SciCom.PortController>(shown, "portController1").IsOpen);
+                cable.Send("M30\r\n%\r\n");
+                Assert.True(receiving.Join(30000));
+                Assert.Equal(new[] { CReader.ReadResource(1140), CReader.ReadResource(1141) }, boxes);
+                Assert.Equal("%\r\nO1000\r\nM30\r\n%\r\n", File.ReadAllText(file));
+            }
+        }
     }
 }

@@ -78,6 +78,45 @@ namespace Tests
                 Assert.True(cable.Received.Length < 12, cable.Received);
             }
         }
+
+        [Fact]
+        public void StopAnsweredNoDuringALineDelayGoesOnSending()
+        {
+            using (var cable = new Cable())
+            {
+                string machine = Rig.Machine(cable.Port, "sendCRLF", @"\10", "sendDelayEachLine", "1");
+                var boxes = new List<string>();
+                frmSendStatus shown = null;
+                Thread sending = Rig.Start(() => Build("N1\nN2\nN3\n", machine), form => { shown = (frmSendStatus)form; Rig.Click(form, "cmdSend"); }, boxes, DialogResult.No);
+                Assert.Equal("N1\n", cable.Wait(3));
+                shown.Invoke((Action)(() => Rig.Click(shown, "cmdStop")));
+                Assert.True(sending.Join(20000));
+                Assert.Equal(new[] { CReader.ReadResource((int)RES_ID.CANCELTRANSFERAREYOUSURE), CReader.ReadResource((int)RES_ID.TRANSFERCOMPLETE) }, boxes);
+                Assert.Equal("N1\nN2\nN3\n", cable.Wait(9));
+            }
+        }
+
+        [Fact]
+        public void PortMissingFromTheSystemIsReportedNotShownAsComplete()
+        {
+            string machine = Rig.Machine("/dev/ttyS99");
+            var boxes = Rig.Show(() => Build("G0 X0\n", machine), form => { Rig.Click(form, "cmdSend"); form.Close(); });
+            Assert.Equal(CReader.ReadResource((int)RES_ID.COMMPORTNOTFOUND), boxes.Last());
+            Assert.DoesNotContain(CReader.ReadResource((int)RES_ID.TRANSFERCOMPLETE), boxes);
+        }
+
+        [Fact]
+        public void SettingThatFailsDuringTheSendIsReportedNotShownAsComplete()
+        {
+            using (var cable = new Cable())
+            {
+                // A hand-edited half-second delay: the send reads whole seconds.
+                string machine = Rig.Machine(cable.Port, "sendDelayEachLine", "0.5");
+                var boxes = Rig.Show(() => Build("G0 X0\n", machine), form => Rig.Click(form, "cmdSend"));
+                Assert.Single(boxes);
+                Assert.NotEqual(CReader.ReadResource((int)RES_ID.TRANSFERCOMPLETE), boxes[0]);
+            }
+        }
     }
 
     /// <summary>A socat pseudo-terminal pair: Port for the machine file, the far end read and written here.</summary>
@@ -166,9 +205,10 @@ namespace Tests
 
         /// <summary>
         /// On a UI thread of its own: builds the form, shows it modally unless it set shutDown, and
-        /// runs shown once it is up. Every message box is recorded in boxes and answered Yes or OK.
+        /// runs shown once it is up. Every message box is recorded in boxes and answered yesNo
+        /// (a Yes/No question) or OK.
         /// </summary>
-        public static Thread Start(Func<Form> build, Action<Form> shown, List<string> boxes)
+        public static Thread Start(Func<Form> build, Action<Form> shown, List<string> boxes, DialogResult yesNo = DialogResult.Yes)
         {
             var thread = new Thread(() =>
             {
@@ -179,7 +219,7 @@ namespace Tests
                         foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToArray())
                         {
                             lock (boxes) boxes.Add(Field<string>(box, "msgbox_text"));
-                            box.DialogResult = Field<MessageBoxButtons>(box, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK;
+                            box.DialogResult = Field<MessageBoxButtons>(box, "msgbox_buttons") == MessageBoxButtons.YesNo ? yesNo : DialogResult.OK;
                         }
                     };
                     timer.Start();

@@ -77,7 +77,7 @@ namespace ElneLin
                 thisMachine.sendBreakAfterReceivingChars = intMemory.GetSettingStr("Machine","sendBreakAfterReceivingChars", ""); 
                 thisMachine.sendDelayEachLine = intMemory.GetSettingStr("Machine","sendDelayEachLine", "0"); 
                 thisMachine.sendEndTrigger = intMemory.GetSettingStr("Machine","sendEndTrigger", ""); 
-                thisMachine.sendIgnoreLinesContaining = intMemory.GetSettingStr("Machine","sendIgnoreLinesContaining", "0"); 
+                thisMachine.sendIgnoreLinesContaining = intMemory.GetSettingStr("Machine","sendIgnoreLinesContaining", ""); 
                 thisMachine.sendRemoveChars = intMemory.GetSettingStr("Machine","sendRemoveChars", ""); 
                 thisMachine.sendRemoveWhitespace = intMemory.GetSettingStr("Machine","sendRemoveWhitespace", "false"); 
                 thisMachine.sendReplaceTabsWithSpaces = intMemory.GetSettingStr("Machine","sendReplaceTabsWithSpaces", "false"); 

@@ -120,13 +120,14 @@ namespace ElneLin
 							break;
 
 						case 4 : 
-							// /transmit <NCFile> /machine <MachineFile>
-							// /receive  <NCFile> /machine <MachineFile>
+							// /transmit <NCFile> /machine
+							// /receive  <NCFile> /machine
 							// /receive  /machine <MachFile>
+							// The first two name no machine file, so their forms are built without one.
 							if (cmdLineArgs[1].ToLower() == "/transmit" && cmdLineArgs[3].ToLower()=="/machine")
 							{
 								ncFile   = cmdLineArgs[2];
-								machFile = cmdLineArgs[4];
+								machFile = null;
 
 								if (File.Exists(ncFile))
 								{
@@ -163,7 +164,7 @@ namespace ElneLin
 							else if (cmdLineArgs[1].ToLower()=="/receive" && cmdLineArgs[3].ToLower()=="/machine")
 							{
 								ncFile = cmdLineArgs[2];
-								machFile= cmdLineArgs[4];
+								machFile= null;
 
 								if(File.Exists(ncFile))
 								{

@@ -417,9 +417,7 @@ public partial class frmMachineConfiguration  : Form
 					// Two stop bits are only refused with five data bits. Every other pair falls
 					// through to true.
 					case "5":
-						// This reuses resource 1069, which also fills the first item of the
-						// remove-characters combos.
-						strErr = CReader.ReadResource(1069);
+						strErr = CReader.ReadResource(1065);
 						MessageBox.Show(this,strErr, "Invalid", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 						return false;
 				}

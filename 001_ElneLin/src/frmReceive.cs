@@ -176,7 +176,9 @@ namespace ElneLin
                 {
                     components.Dispose();
                 }
-			
+				// The timers are not in components.
+				Timer1.Dispose();
+				tmrCheckPort.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -256,7 +258,6 @@ namespace ElneLin
             // cmdClose
             // 
             this.cmdClose.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Office2003Button;
-            this.cmdClose.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.cmdClose, "cmdClose");
             this.cmdClose.Name = "cmdClose";
             this.helpProvider1.SetShowHelp(this.cmdClose, ((bool)(resources.GetObject("cmdClose.ShowHelp"))));
@@ -790,7 +791,9 @@ namespace ElneLin
 			}
 			catch
 			{
-				cboMachine.SelectedIndex=0;
+				// With no machine files there is nothing to select.
+				if (cboMachine.Items.Count > 0)
+					cboMachine.SelectedIndex=0;
 			}
 		}
 		
@@ -985,7 +988,7 @@ namespace ElneLin
 				{
 					case "port is already open.":
 						break;
-					case "Could not open port":
+					case "could not open port":
 						string InitError = CReader.ReadResource( 1107);
 						MessageBox.Show(this, InitError, "frmSendStatus.InitPortController()", MessageBoxButtons.OK, MessageBoxIcon.Error);				
 						return false;
@@ -1345,11 +1348,10 @@ namespace ElneLin
 				// This only re-arms the waiting state. The port was opened in InitPortController,
 				// and data is taken in portController1_OnDataReceived_1.
 				blistening = true;
-				// && binds tighter than ||. Flow control 2 therefore writes the XON character
-				// whatever receiveSendWaitForXOn says, while flow control 1 writes it only when
-				// that flag is true. Any exception here, including parse errors in the settings,
-				// is ignored.
-				if(Boolean.Parse(thisParams.receiveSendWaitForXOn) && Int32.Parse(thisParams.FlowControl) == 1|| Int32.Parse(thisParams.FlowControl) == 2)
+				// The XON character is written when receiveSendWaitForXOn is set and the flow
+				// control uses XON/XOFF (1, or 3 with hardware). Any exception here, including
+				// parse errors in the settings, is ignored.
+				if(Boolean.Parse(thisParams.receiveSendWaitForXOn) && (Int32.Parse(thisParams.FlowControl) == 1|| Int32.Parse(thisParams.FlowControl) == 3))
 					portController1.Write(((char)portController1.XonByte).ToString(), 1,-1);			
 			}
 			catch
@@ -1372,10 +1374,8 @@ namespace ElneLin
 			catch
 			{
 			}
-			finally
-			{
-				SetEndState();
-			}
+			// Reached unless the user chose to go on receiving.
+			SetEndState();
 		}
 		
 
@@ -1397,10 +1397,7 @@ namespace ElneLin
 			catch
 			{
 			}
-			finally
-			{
-				SetEndState();
-			}
+			SetEndState();
 		}
 		
 		private void frmReceive_OnDataReceivedEnd(object sender, CPortEvents e)
@@ -1543,6 +1540,7 @@ namespace ElneLin
 			// reinitialised, so edits take effect at once.
 			frmMachineConfiguration frmMachnConfig = new frmMachineConfiguration(cboMachine.Text);
 			frmMachnConfig.ShowDialog(this);
+			frmMachnConfig.Dispose();
             UpdateMachineSelection();
 		}
 

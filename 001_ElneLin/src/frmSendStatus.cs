@@ -780,7 +780,6 @@ namespace ElneLin
         /// </summary>
         private void InitTooltips()
         {
-            this.components = new System.ComponentModel.Container();
             System.Windows.Forms.ToolTip toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 
             toolTip1.AutoPopDelay = 3000;
@@ -888,7 +887,9 @@ namespace ElneLin
             }
             catch (Exception)
             {
-                cboMachine.SelectedIndex = 0;
+                // With no machine files there is nothing to select.
+                if (cboMachine.Items.Count > 0)
+                    cboMachine.SelectedIndex = 0;
             }
         }
 
@@ -1531,8 +1532,9 @@ namespace ElneLin
                 }
 
             }
-            catch
+            catch (Exception e)
             {
+                MessageBox.Show(this, e.Message, "frmSendStatus.SendToMachine", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
             finally
@@ -1595,7 +1597,11 @@ namespace ElneLin
 
                 // The machine file is reread on every send, so edits made through Setup are used.
                 UpdateMachineSelection();
-                SetStartState();
+                // SetStartState has told the user why the port could not be opened.
+                if (!SetStartState())
+                {
+                    return;
+                }
 
                 if (bool.Parse(thisParams.sendWaitForXOn))
                 {
@@ -1605,7 +1611,7 @@ namespace ElneLin
                     // line is written.
                     portController1.SimulateReceivedXoff();
                 }
-                SendToMachine();
+                bErrorsOccured = !SendToMachine();
             }
             catch
             {
@@ -1661,13 +1667,10 @@ namespace ElneLin
             catch 
             {
             }
-            finally
+            // Not reached when the user goes on sending, so a running delay keeps its timer.
+            if (this.tmrDelayTimer.Enabled)
             {
-                if (this.tmrDelayTimer.Enabled)
-                {
-                    this.tmrDelayTimer.Interval = 0;
-                    this.tmrDelayTimer.Enabled = false;
-                }
+                this.tmrDelayTimer.Enabled = false;
             }
         }
 
@@ -1680,6 +1683,7 @@ namespace ElneLin
         {
             frmMachineConfiguration frmMachConfig = new frmMachineConfiguration(this.cboMachine.Text);
             frmMachConfig.ShowDialog(this);
+            frmMachConfig.Dispose();
             UpdateMachineSelection();
         }
 
