@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Windows.Forms;
+using os.homeip.NativeResources;
 using VelsaTo.QualityControl.UpdateManager;
 using Xunit;
 
@@ -182,6 +184,20 @@ namespace Tests
             });
             Assert.Equal(new[] { "u1.exe", "u2.exe", "u20.exe" }, Directory.GetFiles(target).Select(Path.GetFileName).OrderBy(s => s, StringComparer.Ordinal));
             Assert.Empty(Ran());
+        }
+
+        [Fact]
+        public void ListingAgainReplacesTheEarlierList()
+        {
+            using (UpdateListForm form = new UpdateListForm(new NativeResourceReader(@"Resources\UpdateManagerRes.dll")))
+            {
+                form.SetListBox(new Hashtable { { "Update 1", "Fix 1" } });
+                form.SetListBox(new Hashtable { { "Update 2", "Fix 2" } });
+                CheckedListBox list = Find<CheckedListBox>(form, "_UpdateListBox");
+                list.SelectedIndex = 0;
+                Assert.Equal(new[] { "Update 2" }, list.Items.Cast<string>());
+                Assert.Equal("Fix 2", Find<RichTextBox>(form, "_UpdateDescriptionRichTextBox").Text);
+            }
         }
 
         [Fact]

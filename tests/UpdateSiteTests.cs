@@ -91,10 +91,7 @@ namespace Tests
                 }
                 catch (Exception) { } // the listener stopped
             }) { IsBackground = true }.Start();
-            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            string failing = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/";
-            closed.Stop();
+            string failing = ClosedSite();
 
             KeepUserFile(() => WithConfig(new Dictionary<string, string> { { "language", "deutsch" }, { "guid", "g" }, { "updatesite", failing } }, () =>
             {
@@ -110,6 +107,27 @@ namespace Tests
                     Assert.Equal(working, File.ReadAllLines(browserLog).Last());
                 }
             }));
+        }
+
+        [Fact]
+        public void OtherLanguageMalformedSiteIsNotStoredAndClosingTheDialogReportsACancel()
+        {
+            string failing = ClosedSite();
+            KeepUserFile(() => WithConfig(new Dictionary<string, string> { { "language", "deutsch" }, { "guid", "g" }, { "updatesite", failing } }, () =>
+            {
+                Assert.Equal("False", Run("not a site"));
+                Assert.Equal(failing, new ConfigurationManager().GetSettingAsString("updatesite"));
+            }));
+        }
+
+        // An address on this machine that nothing listens on.
+        static string ClosedSite()
+        {
+            TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            string site = "http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port + "/";
+            closed.Stop();
+            return site;
         }
 
         // Puts the user's own settings file back as it was after the test.

@@ -119,10 +119,12 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 			if (_SaveForLocalUpdate)
 			{
-				// Save mode moves the downloaded file into the local folder and starts the next
-				// download straight away; nothing is installed, so the queue only advances from
-				// here.
-				File.Move(Peek().UpdateFullyQualifiedFileName, _PathForLocalUpdates + @"\" + Peek().UpdateFileName);
+				// Save mode moves the downloaded file into the local folder, unless the download
+				// already wrote it there, and starts the next download straight away; nothing is
+				// installed, so the queue only advances from here.
+				String savedFile = _PathForLocalUpdates + @"\" + Peek().UpdateFileName;
+				if (!File.Exists(savedFile))
+					File.Move(Peek().UpdateFullyQualifiedFileName, savedFile);
 				if (Next())
 				{
 					this.DownloadCurrentUpdate();

@@ -15,6 +15,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private Uri _UpdateWebSite;
     private NativeResourceReader _ResourceReader;
+    private bool _Cancelled;
 		
     public UpdateControllerNonEnglish()
 		{
@@ -34,7 +35,8 @@ namespace VelsaTo.QualityControl.UpdateManager
       }
       else
       {
-        _UpdateWebSite = new Uri( strURLTemp );
+        // A malformed setting leaves the site null too.
+        Uri.TryCreate( strURLTemp, UriKind.Absolute, out _UpdateWebSite );
       }
     }
 
@@ -46,7 +48,7 @@ namespace VelsaTo.QualityControl.UpdateManager
       {
         // Retry until connected or cancelled
       };
-      return true;
+      return !_Cancelled;
     }
 
     private bool ConnectToUpdateSite()
@@ -65,6 +67,7 @@ namespace VelsaTo.QualityControl.UpdateManager
           // The response serves only as a reachability probe. A failure raises WebException, which
           // leads to the site prompt.
           WebResponse httpWebResponse = webRequest.GetResponse();
+          httpWebResponse.Close();
 
           // Reuse "Process" to start the default browser...
           Process updateStarter = new Process();    
@@ -82,6 +85,8 @@ namespace VelsaTo.QualityControl.UpdateManager
 				UpdateDialogSiteSelector siteSelector = new UpdateDialogSiteSelector( this._ResourceReader,
                                                                               this._UpdateWebSite);
 				DialogResult result = siteSelector.ShowDialog();
+				_Cancelled = (DialogResult.OK != result);
+				Uri newSite;
 
 				if (DialogResult.OK == result)
 				{
@@ -92,13 +97,14 @@ namespace VelsaTo.QualityControl.UpdateManager
           {
             configManager.RemoveUserSetting( "updatesite" );
           }
-          else
+          // A malformed address is not stored, and the site dialog comes back.
+          else if (Uri.TryCreate( siteSelector.NewUpdateSite, UriKind.Absolute, out newSite ))
           {
             configManager.WriteUserSettingAsString(
                           "updatesite", 
                           siteSelector.NewUpdateSite);
 
-            this._UpdateWebSite = new Uri( siteSelector.NewUpdateSite);
+            this._UpdateWebSite = newSite;
           }
 						
           configManager.SaveUserSettings();

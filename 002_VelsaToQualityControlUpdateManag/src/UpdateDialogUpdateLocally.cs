@@ -64,6 +64,8 @@ namespace VelsaTo.QualityControl.UpdateManager
         {
           components.Dispose();
         }
+        _ProgressStopped.Dispose();
+        _ProgressGoing.Dispose();
       }
       base.Dispose( disposing );
     }
@@ -184,6 +186,7 @@ namespace VelsaTo.QualityControl.UpdateManager
       browserDialog.SelectedPath = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
       DialogResult res =  browserDialog.ShowDialog();
       String strBrowsedPath = browserDialog.SelectedPath;
+      browserDialog.Dispose();
       // Cancel leaves everything unchanged. The search below looks only in the chosen folder, not
       // its subfolders. With a three-letter extension, the pattern also matches longer extensions
       // that begin with it, such as .exe1.
@@ -214,6 +217,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 						// Each installer must exit before the next one starts, which keeps the
 						// sorted order.
 						proc.WaitForExit();
+						proc.Close();
 					}
           
 					// The completion message appears after this dialog has closed.

@@ -150,12 +150,13 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		/// <summary>
 		/// Each key becomes an unchecked item, and its value is the description shown on selection.
-		/// Items appear in Hashtable enumeration order, not insertion order. Items are appended, so
-		/// existing items are kept.
+		/// Items appear in Hashtable enumeration order, not insertion order. The items of an earlier
+		/// list are replaced.
 		/// </summary>
 		public void SetListBox(Hashtable titlesAndDescriptions)
 		{
 			this._UpdateList = titlesAndDescriptions;
+			this._UpdateListBox.Items.Clear();
 			IDictionaryEnumerator enumerator = this._UpdateList.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
