@@ -32,6 +32,10 @@ namespace Tests
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "NCComm.exe");
             var start = new ProcessStartInfo("mono", "\"" + exe + "\" " + job + " \"" + nc + "\" /machine") { UseShellExecute = false };
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // No machine files at all, so no machine is picked either.
+            string noMachines = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(noMachines);
+            start.EnvironmentVariables["ALLUSERSPROFILE"] = noMachines;
             using (Process ncComm = Process.Start(start))
             {
                 string shown = "";
