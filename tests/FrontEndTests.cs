@@ -36,16 +36,17 @@ namespace Tests
             string noMachines = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(noMachines);
             start.EnvironmentVariables["ALLUSERSPROFILE"] = noMachines;
+            string window = "\"" + CReader.ReadResource(title) + "\"";
             using (Process ncComm = Process.Start(start))
             {
                 string shown = "";
-                for (int i = 0; i < 100 && !shown.Contains("\"" + CReader.ReadResource(title) + "\""); i++)
+                for (int i = 0; i < 100 && !shown.Contains(window); i++)
                 {
                     Thread.Sleep(200);
                     shown = Windows();
                 }
                 ncComm.Kill();
-                Assert.Contains("\"" + CReader.ReadResource(title) + "\"", shown);
+                Assert.Contains(window, shown);
             }
         }
     }
