@@ -53,15 +53,15 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		public delegate void UpdateListEvent(Queue updateQueue);
 
-		public event UpdateListForm.UpdateListEvent OnUpdateButtonClicked;
+		public event UpdateListEvent OnUpdateButtonClicked;
 
-		public event UpdateListForm.InterfaceEvent OnCloseButtonClicked;
+		public event InterfaceEvent OnCloseButtonClicked;
 
-		public event UpdateListForm.InterfaceEvent OnHelpButtonClicked;
+		public event InterfaceEvent OnHelpButtonClicked;
 
-		public event UpdateListForm.ListBoxEvent OnDownloadCompleteEvent;
+		public event ListBoxEvent OnDownloadCompleteEvent;
 
-		public event UpdateListForm.BooleanEvent OnLocalUpdateStatusChanged;
+		public event BooleanEvent OnLocalUpdateStatusChanged;
 
 		public void FireOnLocalUpdateStatusChanged(bool isLocalUpdate)
 		{
@@ -108,32 +108,32 @@ namespace VelsaTo.QualityControl.UpdateManager
 			this._ResourceReader = resourceReader;
 			// These names must match the embedded resource names exactly. A missing resource makes
 			// GetManifestResourceStream return null, and building the Bitmap then fails.
-			this._ProgressStopped = new System.Drawing.Bitmap(base.GetType().Assembly.GetManifestResourceStream("UpdateManager.images.Stationary-X.bmp"));
-			this._ProgressGoing = new System.Drawing.Bitmap(base.GetType().Assembly.GetManifestResourceStream("UpdateManager.images.Rotating-X.gif"));
+			this._ProgressStopped = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("UpdateManager.images.Stationary-X.bmp"));
+			this._ProgressGoing = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("UpdateManager.images.Rotating-X.gif"));
 			// InitializeLocal sets images on buttons created by InitializeComponent, so it must
 			// run second.
 			this.InitializeComponent();
 			this.InitializeLocal();
-			base.Text = this._ResourceReader.GetString(1013);
-			this._LabelAvailableUpdates.Text = this._ResourceReader.GetString(1009);
-			this._LabelUpdateDetails.Text = this._ResourceReader.GetString(1010);
-			this._CheckBoxSaveForLocal.Text = this._ResourceReader.GetString(1025);
+			this.Text = this._ResourceReader.GetString((int)LocalizedString.LabelMastercamUpdateManagerTitle);
+			this._LabelAvailableUpdates.Text = this._ResourceReader.GetString((int)LocalizedString.LabelUpdatesHeader);
+			this._LabelUpdateDetails.Text = this._ResourceReader.GetString((int)LocalizedString.LabelUpdatesDetails);
+			this._CheckBoxSaveForLocal.Text = this._ResourceReader.GetString((int)LocalizedString.LabelSaveUpdates);
 		}
 
 		private void InitializeLocal()
 		{
-			Bitmap bitmap = (Bitmap)new ComponentResourceManager(typeof(UpdateListForm)).GetObject("_ButtonUpdate.Image");
-			Bitmap bitmap2 = (Bitmap)new ComponentResourceManager(typeof(UpdateListForm)).GetObject("_ButtonClose.Image");
-			Bitmap bitmap3 = (Bitmap)new ComponentResourceManager(typeof(UpdateListForm)).GetObject("_ButtonHelp.Image");
-			bitmap.MakeTransparent();
-			bitmap2.MakeTransparent();
-			bitmap3.MakeTransparent();
-			this._ButtonUpdate.Image = bitmap;
-			this._ButtonClose.Image = bitmap2;
-			this._ButtonHelp.Image = bitmap3;
+			Bitmap updateImage = (Bitmap)new ComponentResourceManager(typeof(UpdateListForm)).GetObject("_ButtonUpdate.Image");
+			Bitmap closeImage = (Bitmap)new ComponentResourceManager(typeof(UpdateListForm)).GetObject("_ButtonClose.Image");
+			Bitmap helpImage = (Bitmap)new ComponentResourceManager(typeof(UpdateListForm)).GetObject("_ButtonHelp.Image");
+			updateImage.MakeTransparent();
+			closeImage.MakeTransparent();
+			helpImage.MakeTransparent();
+			this._ButtonUpdate.Image = updateImage;
+			this._ButtonClose.Image = closeImage;
+			this._ButtonHelp.Image = helpImage;
 			// The form listens to its own event, so FireOnUpdateDownloadCompleted removes the
 			// finished title from the list.
-			this.OnDownloadCompleteEvent += new UpdateListForm.ListBoxEvent(this.DisplayDownloadCompleted);
+			this.OnDownloadCompleteEvent += new ListBoxEvent(this.DisplayDownloadCompleted);
 		}
 
 		public bool IsMaintenanceMode
@@ -157,10 +157,9 @@ namespace VelsaTo.QualityControl.UpdateManager
 		{
 			this._UpdateList = titlesAndDescriptions;
 			this._UpdateListBox.Items.Clear();
-			IDictionaryEnumerator enumerator = this._UpdateList.GetEnumerator();
-			while (enumerator.MoveNext())
+			foreach (DictionaryEntry entry in this._UpdateList)
 			{
-				this._UpdateListBox.Items.Add(enumerator.Key.ToString(), false);
+				this._UpdateListBox.Items.Add(entry.Key.ToString(), false);
 			}
 		}
 
@@ -193,8 +192,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 		{
 			// The row whose text equals the title exactly. The title must be in the list, because
 			// -1 makes RemoveAt throw.
-			int num = this._UpdateListBox.Items.IndexOf(updateTitle);
-			this._UpdateListBox.Items.RemoveAt(num);
+			this._UpdateListBox.Items.RemoveAt(this._UpdateListBox.Items.IndexOf(updateTitle));
 			this._UpdateListBox.EndUpdate();
 			this.EnableCloseButton();
 			this.StopProgressIndicator();
@@ -263,7 +261,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 		}
 
 		/// <summary>
-		/// No selection clears the pane, and several selected shows resource string 1014 in grey.
+		/// No selection clears the pane, and several selected shows TextMultipleItemsSelected in grey.
 		/// For a single selection, "A&lt;br&gt;B&lt;p&gt;C" is shown as "A\nB\n\nC".
 		/// </summary>
 		private void SelectedIndexChangedEventHandler(object sender, EventArgs e)
@@ -276,17 +274,17 @@ namespace VelsaTo.QualityControl.UpdateManager
 			if (this._UpdateListBox.SelectedIndices.Count > 1)
 			{
 				this._UpdateDescriptionRichTextBox.ForeColor = Color.DimGray;
-				this._UpdateDescriptionRichTextBox.Text = this._ResourceReader.GetString(1014);
+				this._UpdateDescriptionRichTextBox.Text = this._ResourceReader.GetString((int)LocalizedString.TextMultipleItemsSelected);
 				return;
 			}
-			string text = this._UpdateListBox.Items[this._UpdateListBox.SelectedIndex].ToString();
+			string title = this._UpdateListBox.Items[this._UpdateListBox.SelectedIndex].ToString();
 			// The item text is always a key of _UpdateList, because SetListBox adds items only
 			// from its keys.
-			string text2 = this._UpdateList[text].ToString();
-			text2 = text2.Replace("<br>", "\n");
-			text2 = text2.Replace("<p>", "\n\n");
+			string description = this._UpdateList[title].ToString();
+			description = description.Replace("<br>", "\n");
+			description = description.Replace("<p>", "\n\n");
 			this._UpdateDescriptionRichTextBox.ForeColor = Color.Black;
-			this._UpdateDescriptionRichTextBox.Text = text2;
+			this._UpdateDescriptionRichTextBox.Text = description;
 		}
 
 		/// <summary>
@@ -319,12 +317,9 @@ namespace VelsaTo.QualityControl.UpdateManager
 			// Titles are queued in list order of the checked items, and the controller processes
 			// them in that order.
 			Queue queue = new Queue();
-			IEnumerator enumerator = this._UpdateListBox.CheckedIndices.GetEnumerator();
-			while (enumerator.MoveNext())
+			foreach (int index in this._UpdateListBox.CheckedIndices)
 			{
-				int index = (int)enumerator.Current;
-				string value = this._UpdateListBox.Items[index].ToString();
-				queue.Enqueue(value);
+				queue.Enqueue(this._UpdateListBox.Items[index].ToString());
 			}
 			// Controls are disabled before the event fires, because the handler may run the whole
 			// install before returning. Nothing shown here enables the local-save check box again.
@@ -337,7 +332,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 		/// <summary>
 		/// F1 and the Help button both go through the same event.
 		/// </summary>
-		private void HelpButtonClicked(object sender, HelpEventArgs hlpEvent)
+		private void HelpRequestedEventHandler(object sender, HelpEventArgs hlpEvent)
 		{
 			this.FireOnHelpButtonClicked();
 		}
@@ -360,7 +355,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 			this._ProgressIndicator = new PictureBox();
 			this._ButtonHelp = new Button();
 			this._CheckBoxSaveForLocal = new CheckBox();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this._UpdateListBox.BorderStyle = BorderStyle.None;
 			this._UpdateListBox.CheckOnClick = true;
 			this._UpdateListBox.Location = new Point(16, 32);
@@ -419,27 +414,27 @@ namespace VelsaTo.QualityControl.UpdateManager
 			this._CheckBoxSaveForLocal.Size = new Size(448, 24);
 			this._CheckBoxSaveForLocal.TabIndex = 9;
 			this._CheckBoxSaveForLocal.CheckedChanged += new EventHandler(this._CheckBoxSaveForLocal_CheckedChanged);
-			base.AutoScaleBaseSize = new Size(5, 13);
-			base.BackColor = SystemColors.Control;
-			base.ClientSize = new Size(474, 608);
-			base.Controls.Add(this._CheckBoxSaveForLocal);
-			base.Controls.Add(this._ButtonHelp);
-			base.Controls.Add(this._ProgressIndicator);
-			base.Controls.Add(this._UpdateDescriptionRichTextBox);
-			base.Controls.Add(this._ButtonClose);
-			base.Controls.Add(this._ButtonUpdate);
-			base.Controls.Add(this._ActivityLabel);
-			base.Controls.Add(this._LabelUpdateDetails);
-			base.Controls.Add(this._LabelAvailableUpdates);
-			base.Controls.Add(this._UpdateListBox);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Icon = (Icon)resourceManager.GetObject("$this.Icon");
-			base.MaximizeBox = false;
-			base.MinimizeBox = false;
-			base.Name = "UpdateListForm";
-			base.TransparencyKey = Color.Silver;
-			base.HelpRequested += new HelpEventHandler(this.HelpButtonClicked);
-			base.ResumeLayout(false);
+			this.AutoScaleBaseSize = new Size(5, 13);
+			this.BackColor = SystemColors.Control;
+			this.ClientSize = new Size(474, 608);
+			this.Controls.Add(this._CheckBoxSaveForLocal);
+			this.Controls.Add(this._ButtonHelp);
+			this.Controls.Add(this._ProgressIndicator);
+			this.Controls.Add(this._UpdateDescriptionRichTextBox);
+			this.Controls.Add(this._ButtonClose);
+			this.Controls.Add(this._ButtonUpdate);
+			this.Controls.Add(this._ActivityLabel);
+			this.Controls.Add(this._LabelUpdateDetails);
+			this.Controls.Add(this._LabelAvailableUpdates);
+			this.Controls.Add(this._UpdateListBox);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Icon = (Icon)resourceManager.GetObject("$this.Icon");
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "UpdateListForm";
+			this.TransparencyKey = Color.Silver;
+			this.HelpRequested += new HelpEventHandler(this.HelpRequestedEventHandler);
+			this.ResumeLayout(false);
 		}
 
 		protected override void Dispose(bool disposing)
