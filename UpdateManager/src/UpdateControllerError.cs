@@ -17,9 +17,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		public bool RunUpdateManager()
 		{
-			LocalizedString message = LocalizedString.ErrorDialogTitle;
-			LocalizedString message2 = LocalizedString.ErrorNoLanguageFound;
-			UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, message, message2);
+			UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, LocalizedString.ErrorDialogTitle, LocalizedString.ErrorNoLanguageFound);
 			updateDialog.ShowDialog();
 			return false;
 		}

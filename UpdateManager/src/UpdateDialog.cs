@@ -23,7 +23,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 		private System.ComponentModel.Container components;
 
 		/// <summary>
-		/// The title is always resource string 1020. The exception is stored, but only the message
+		/// The title is always ErrorDialogTitle. The exception is stored, but only the message
 		/// text is displayed.
 		/// </summary>
 		public UpdateDialog(NativeResourceReader resourceReader, LocalizedString message, System.Exception thrownException)
@@ -31,7 +31,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 			this._ResourceReader = resourceReader;
 			this.InitializeComponent();
 			this.InitializeLocal();
-			base.Text = this._ResourceReader.GetString(1020);
+			this.Text = this._ResourceReader.GetString((int)LocalizedString.ErrorDialogTitle);
 			this._ThrownException = thrownException;
 			this._UpdateMessage.Text = this._ResourceReader.GetString((int)message);
 		}
@@ -53,7 +53,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 			this._ResourceReader = resourceReader;
 			this.InitializeComponent();
 			this.InitializeLocal();
-			base.Text = this._ResourceReader.GetString((int)title);
+			this.Text = this._ResourceReader.GetString((int)title);
 			this._ThrownException = null;
 			this._UpdateMessage.Text = this._ResourceReader.GetString((int)message);
 		}
@@ -79,7 +79,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 			ComponentResourceManager resourceManager = new ComponentResourceManager(typeof(UpdateDialog));
 			this._UpdateMessage = new Label();
 			this._ButtonOK = new Button();
-			base.SuspendLayout();
+			this.SuspendLayout();
 			this._UpdateMessage.Location = new Point(8, 8);
 			this._UpdateMessage.Name = "_UpdateMessage";
 			this._UpdateMessage.Size = new Size(344, 96);
@@ -91,15 +91,15 @@ namespace VelsaTo.QualityControl.UpdateManager
 			this._ButtonOK.Size = new Size(56, 32);
 			this._ButtonOK.TabIndex = 2;
 			this._ButtonOK.Click += new EventHandler(this._ButtonOK_Click);
-			base.AutoScaleBaseSize = new Size(5, 13);
-			base.ClientSize = new Size(368, 151);
-			base.Controls.Add(this._ButtonOK);
-			base.Controls.Add(this._UpdateMessage);
-			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Icon = (Icon)resourceManager.GetObject("$this.Icon");
-			base.Name = "UpdateDialog";
-			base.TransparencyKey = Color.LightPink;
-			base.ResumeLayout(false);
+			this.AutoScaleBaseSize = new Size(5, 13);
+			this.ClientSize = new Size(368, 151);
+			this.Controls.Add(this._ButtonOK);
+			this.Controls.Add(this._UpdateMessage);
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.Icon = (Icon)resourceManager.GetObject("$this.Icon");
+			this.Name = "UpdateDialog";
+			this.TransparencyKey = Color.LightPink;
+			this.ResumeLayout(false);
 		}
 
 		private void _ButtonOK_Click(object sender, EventArgs e)
