@@ -207,11 +207,10 @@ namespace VelsaTo.QualityControl.UpdateManager
 			// whatever is already queued.
 			set
 			{
-				Queue updatesToRun = value;
-				foreach(Object title in updatesToRun)
+				foreach(Object title in value)
 				{
 					// A title missing from _UpdateList enqueues null.
-					_UpdatesToRun.Enqueue((MastercamUpdate)_UpdateList[title.ToString()]);
+					_UpdatesToRun.Enqueue(_UpdateList[title.ToString()]);
 				}
 			}
 		}
@@ -248,7 +247,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 				{
 					foreach(MastercamUpdate update in _UpdatesToRun)
 					{
-						if (((MastercamUpdate)update).IsRestartRequired) retVal = true;
+						if (update.IsRestartRequired) retVal = true;
 					}
 				}
 			}

@@ -115,7 +115,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 		{
 			// Model events may arrive on a worker thread. Invoke runs the update on the form's UI
 			// thread and blocks until it finishes, which needs the form's handle to exist.
-			this._MainDialog.Invoke(new UpdateControllerEnglish.VoidString(this._MainDialog.DisplayDownloadStarted), new object[]
+			this._MainDialog.Invoke(new VoidString(this._MainDialog.DisplayDownloadStarted), new object[]
 			{
 				updateTitle
 			});
@@ -123,7 +123,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private void DownloadProgressedEventHandler(string updateTitle, string timeRemaining)
 		{
-			this._MainDialog.Invoke(new UpdateControllerEnglish.VoidStringString(this._MainDialog.DisplayDownloadProgessed), new object[]
+			this._MainDialog.Invoke(new VoidStringString(this._MainDialog.DisplayDownloadProgessed), new object[]
 			{
 				updateTitle,
 				timeRemaining
@@ -132,7 +132,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private void DownloadCompletedEventHandler(string updateTitle)
 		{
-			this._MainDialog.Invoke(new UpdateControllerEnglish.VoidString(this._MainDialog.DisplayDownloadCompleted), new object[]
+			this._MainDialog.Invoke(new VoidString(this._MainDialog.DisplayDownloadCompleted), new object[]
 			{
 				updateTitle
 			});
@@ -140,7 +140,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private void UpdateStartedEventHandler(string updateTitle)
 		{
-			this._MainDialog.Invoke(new UpdateControllerEnglish.VoidString(this._MainDialog.DisplayInstallStarted), new object[]
+			this._MainDialog.Invoke(new VoidString(this._MainDialog.DisplayInstallStarted), new object[]
 			{
 				updateTitle
 			});
@@ -148,7 +148,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 
 		private void UpdateCompletedEventHandler(string updateTitle)
 		{
-			this._MainDialog.Invoke(new UpdateControllerEnglish.VoidString(this._MainDialog.DisplayInstallCompleted), new object[]
+			this._MainDialog.Invoke(new VoidString(this._MainDialog.DisplayInstallCompleted), new object[]
 			{
 				updateTitle
 			});
@@ -179,7 +179,7 @@ namespace VelsaTo.QualityControl.UpdateManager
 			if (this._SaveForLocalUpdate)
 			{
 				FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-				folderBrowserDialog.Description = this._ResourceReader.GetString(1026);
+				folderBrowserDialog.Description = this._ResourceReader.GetString((int)LocalizedString.LabelFolderBrowseUpdateTarget);
 				// The folder picker starts in the user's Documents folder.
 				folderBrowserDialog.SelectedPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
 				DialogResult dialogResult = folderBrowserDialog.ShowDialog();
@@ -217,44 +217,37 @@ namespace VelsaTo.QualityControl.UpdateManager
 			}
 			catch (WebException ex)
 			{
-				LocalizedString message = LocalizedString.ErrorNoServerConnection;
-				UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, message, ex);
+				UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, LocalizedString.ErrorNoServerConnection, ex);
 				updateDialog.ShowDialog();
 			}
-			catch (NullReferenceException ex2)
+			catch (NullReferenceException ex)
 			{
-				LocalizedString message2 = LocalizedString.ErrorNullReferenceFromServer;
-				UpdateDialog updateDialog2 = new UpdateDialog(this._ResourceReader, message2, ex2);
-				updateDialog2.ShowDialog();
+				UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, LocalizedString.ErrorNullReferenceFromServer, ex);
+				updateDialog.ShowDialog();
 			}
-			catch (ArgumentException ex3)
+			catch (ArgumentException ex)
 			{
-				LocalizedString message3 = LocalizedString.ErrorInvalidArgumentFromServer;
-				UpdateDialog updateDialog3 = new UpdateDialog(this._ResourceReader, message3, ex3);
-				updateDialog3.ShowDialog();
+				UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, LocalizedString.ErrorInvalidArgumentFromServer, ex);
+				updateDialog.ShowDialog();
 			}
-			catch (COMException ex4)
+			catch (COMException ex)
 			{
 				// A COMException is reported as no matching Mastercam installation.
-				LocalizedString message4 = LocalizedString.ErrorNoMatchingMastercam;
-				UpdateDialog updateDialog4 = new UpdateDialog(this._ResourceReader, message4, ex4);
-				updateDialog4.ShowDialog();
+				UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, LocalizedString.ErrorNoMatchingMastercam, ex);
+				updateDialog.ShowDialog();
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				LocalizedString message5 = LocalizedString.ErrorUnknown;
-				UpdateDialog updateDialog5 = new UpdateDialog(this._ResourceReader, message5, ex5);
-				updateDialog5.ShowDialog();
+				UpdateDialog updateDialog = new UpdateDialog(this._ResourceReader, LocalizedString.ErrorUnknown, ex);
+				updateDialog.ShowDialog();
 			}
 			return result;
 		}
 
 		private void ShutdownMastercam()
 		{
-			Process[] processesByName = Process.GetProcessesByName("mastercam");
-			for (int i = 0; i < processesByName.Length; i++)
+			foreach (Process process in Process.GetProcessesByName("mastercam"))
 			{
-				Process process = processesByName[i];
 				// CloseMainWindow only asks each window to close, and the process may prompt or
 				// refuse.
 				process.CloseMainWindow();
