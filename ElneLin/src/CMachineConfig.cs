@@ -143,27 +143,26 @@ namespace ElneLin
             {
                 // These are the registry keys we will use
 
-                RegistryKey software = Registry.CurrentUser;
+                RegistryKey currentUser = Registry.CurrentUser;
 
                 // Walks the same path as KEY_HKEY_CURRENT_VBA_MCAMEDITOR one level at a time,
                 // read-only, so nothing is created when a key is missing.
-                RegistryKey sft = software.OpenSubKey(KEY_SOFTWARE);
+                RegistryKey softwareKey = currentUser.OpenSubKey(KEY_SOFTWARE);
 
-                RegistryKey sfttwo = sft.OpenSubKey(KEY_VBA);
+                RegistryKey vbaKey = softwareKey.OpenSubKey(KEY_VBA);
 
-                RegistryKey sftthree = sfttwo.OpenSubKey(KEY_XEDITOR);
+                RegistryKey editorKey = vbaKey.OpenSubKey(KEY_XEDITOR);
 
-                RegistryKey y = sftthree.OpenSubKey(KEY_SETTINGS);
+                RegistryKey settingsKey = editorKey.OpenSubKey(KEY_SETTINGS);
 
                 // A Settings key with no values at all answers "0" without looking up QuickSend.
-                if (y.ValueCount <= 0)
+                if (settingsKey.ValueCount <= 0)
                 {
                    return "0";
                 }
 
                 // Returned as text whatever the registry type, so a DWORD 1 comes back as "1".
-                string x = y.GetValue(KEY_QUICKSEND).ToString();
-                return x;
+                return settingsKey.GetValue(KEY_QUICKSEND).ToString();
             }
             catch
             {
@@ -184,9 +183,7 @@ namespace ElneLin
             // gives "", and a non-string value fails the cast and also gives "".
             try
             {
-                string x = (string)subkeyx.GetValue(KEY_MCAMX, "");
-
-                return x;
+                return (string)subkeyx.GetValue(KEY_MCAMX, "");
             }
             catch
             {
@@ -251,9 +248,7 @@ namespace ElneLin
             // also returns "" when the value is missing or is not a string.
             try
             {
-                string x = (string)subkeyx.GetValue(KEY_HKEY_CURRENT_USER_X_USER_DIR, "");
-                
-                return x;
+                return (string)subkeyx.GetValue(KEY_HKEY_CURRENT_USER_X_USER_DIR, "");
             }
             catch
             {
@@ -279,9 +274,7 @@ namespace ElneLin
             // Same fallbacks to "" as GetUserDirectory.
             try
             {
-                string x = (string)subkeyx.GetValue(KEY_HKEY_CURRENT_USER_X_SHARED_DIR, "");
-
-                return x;
+                return (string)subkeyx.GetValue(KEY_HKEY_CURRENT_USER_X_SHARED_DIR, "");
             }
             catch
             {
@@ -306,9 +299,7 @@ namespace ElneLin
             // Same fallbacks to "" as GetUserDirectory.
             try
             {
-                string x = (string)subkeyx.GetValue(KEY_HKEY_CURRENT_USER_X_DIR, "");
-
-                return x;
+                return (string)subkeyx.GetValue(KEY_HKEY_CURRENT_USER_X_DIR, "");
             }
             catch
             {
@@ -344,9 +335,7 @@ namespace ElneLin
             // failing on a missing key. A non-string value fails the cast and also gives "".
             try
             {
-                string x = (string) subkeyx.GetValue(KEY_DEF_MACH, "");
-                
-                return x;
+                return (string) subkeyx.GetValue(KEY_DEF_MACH, "");
             }
             catch
             {
@@ -370,9 +359,7 @@ namespace ElneLin
             // Returns "" when the exchange value is unset or not a string.
             try
             {
-                string x = (string) subkeyx.GetValue(KEY_EXT_COMM, "");
-                
-                return x;
+                return (string) subkeyx.GetValue(KEY_EXT_COMM, "");
             }
             catch
             {
