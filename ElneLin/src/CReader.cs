@@ -8,24 +8,24 @@ namespace ElneLin
     /// </summary>
     public static class CReader
     {
-        private static NativeResourceReader r;
+        private static NativeResourceReader reader;
 
         /// <summary>
         /// A later call with another dll is ignored until FreeLib.
         /// </summary>
         public static void LoadLib(string dll)
         {
-            if (r == null)
+            if (reader == null)
             {
-                r = new NativeResourceReader(dll);
+                reader = new NativeResourceReader(dll);
             }
         }
 
         public static void FreeLib()
         {
-            if (r != null)
+            if (reader != null)
             {
-                r = null;
+                reader = null;
             }
         }
 
@@ -38,7 +38,7 @@ namespace ElneLin
 
             try
             {
-                sResource = r.GetString(idx);
+                sResource = reader.GetString(idx);
             }
             catch
             {
