@@ -577,9 +577,7 @@ public partial class frmMachineConfiguration  : Form
 		/// </summary>
 		private int SetComboIndex(UltraComboEditor cbo,string tofind)
 		{
-			int nIndex = -1;
-			nIndex = cbo.FindStringExact(tofind);
-			return nIndex;
+			return cbo.FindStringExact(tofind);
 		}
 
 		private void InitializeMaskEdits()

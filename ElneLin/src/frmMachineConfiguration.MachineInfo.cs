@@ -33,7 +33,7 @@ namespace ElneLin
             try
             {   	
                 // General tab
-				cnc.Version = 2;
+				cnc.Version = CMachineConfig.VERSION;
 				cnc.FileName		= txtMachineFilename.Text;	
 				cnc.MachineName		= txtMachineName.Text.Trim();
 				cnc.Control			= txtControlName.Text.Trim();
@@ -386,7 +386,6 @@ namespace ElneLin
                                 dlg.DefaultExt        = "xml";
                                 dlg.Filter            = "Machine Configuration (*.xml)|*.xml";
                                 dlg.FilterIndex       = 1;
-                                new CMachine();
                                 dlg.InitialDirectory  = getPathToMachines();
                                 dlg.OverwritePrompt   = true;
                                 dlg.Title             = CReader.ReadResource( 1156 );
@@ -466,7 +465,6 @@ namespace ElneLin
                             dlg.DefaultExt        = "xml";
                             dlg.Filter            = "Machine Configuration (*.xml)|*.xml";
                             dlg.FilterIndex       = 1;
-                            new CMachine();
                             dlg.InitialDirectory  = getPathToMachines();
                             dlg.OverwritePrompt   = true;
                             dlg.Title             = CReader.ReadResource( 1156 );
