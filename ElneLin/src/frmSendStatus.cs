@@ -1189,14 +1189,14 @@ namespace ElneLin
             if (portController1.IsOpen)
             {
 
-                CD.Image = this.portController1.Cd ? (Image) imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                RTS.Image = this.portController1.Rts ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                DTR.Image = this.portController1.Dtr ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                CTS.Image = this.portController1.Cts ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                DSR.Image = this.portController1.Dsr ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                DTRDSR.Image = this.portController1.DtrDsr ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                RTSCTS.Image = this.portController1.RtsCts ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
-                XONXOFF.Image = this.portController1.XonXoff ? (Image)imgStatus.Images[0] : (Image)imgStatus.Images[1];
+                CD.Image = this.portController1.Cd ? imgStatus.Images[0] : imgStatus.Images[1];
+                RTS.Image = this.portController1.Rts ? imgStatus.Images[0] : imgStatus.Images[1];
+                DTR.Image = this.portController1.Dtr ? imgStatus.Images[0] : imgStatus.Images[1];
+                CTS.Image = this.portController1.Cts ? imgStatus.Images[0] : imgStatus.Images[1];
+                DSR.Image = this.portController1.Dsr ? imgStatus.Images[0] : imgStatus.Images[1];
+                DTRDSR.Image = this.portController1.DtrDsr ? imgStatus.Images[0] : imgStatus.Images[1];
+                RTSCTS.Image = this.portController1.RtsCts ? imgStatus.Images[0] : imgStatus.Images[1];
+                XONXOFF.Image = this.portController1.XonXoff ? imgStatus.Images[0] : imgStatus.Images[1];
             }
         }
 
