@@ -1,8 +1,8 @@
 namespace ElneLin
 {
     /// <summary>
-    /// String ids in the string table of elnelinres.dll, read by frmSendStatus through
-    /// CReader.ReadResource. Ids shared with frmReceive keep the number it reads.
+    /// String ids in the string table of elnelinres.dll, read by frmSendStatus and frmReceive
+    /// through CReader.ReadResource.
     /// </summary>
     public enum RES_ID
     {

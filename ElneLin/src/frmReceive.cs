@@ -848,7 +848,7 @@ namespace ElneLin
 				cmdReceive.Enabled = true;
 				cmdClose.Enabled = true;
 				cmdStop.Enabled = false;
-				labelStatusRQ.Text = CReader.ReadResource( 1088);
+				labelStatusRQ.Text = CReader.ReadResource((int)RES_ID.STOPPED);
 				labelLinesReceivedRQ.Text = "0";
 				labelBytesUsedRQ.Text = "0";
 				animationControl1.Visible = false;
@@ -929,8 +929,8 @@ namespace ElneLin
 					{   /// When this starts to come up time for an error
 						/// We can shut the whole blasted thing down
 						/// and prepare for an exit
-						string error = CReader.ReadResource( 1162);
-						MessageBox.Show(this, error, CReader.ReadResource( 1148), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						string error = CReader.ReadResource((int)RES_ID.COMMPORTNOTFOUND);
+						MessageBox.Show(this, error, CReader.ReadResource((int)RES_ID.MCCOMMERROR), MessageBoxButtons.OK, MessageBoxIcon.Error);
 						
 						shutDown = true;							
 						return false;
@@ -949,7 +949,7 @@ namespace ElneLin
 					}
 					if	( !available)
 					{ 
-						MessageBox.Show(this,CReader. ReadResource(1162),  CReader.ReadResource(1148), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						MessageBox.Show(this,CReader. ReadResource((int)RES_ID.COMMPORTNOTFOUND),  CReader.ReadResource((int)RES_ID.MCCOMMERROR), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						return false;
 					}
 
@@ -970,12 +970,12 @@ namespace ElneLin
 							portController1.Open(thisParams.Port);  // Evidently this doesn't affect enumeration of the ports						   
 							break;
 						case "could not open port.  this may be because the port does not exist or is already in use.":
-							string openError = CReader.ReadResource( 1107);
-							MessageBox.Show(this, openError, CReader.ReadResource( 1148), MessageBoxButtons.OK, MessageBoxIcon.Hand);	
+							string openError = CReader.ReadResource((int)RES_ID.COMMPORTNOTHERE);
+							MessageBox.Show(this, openError, CReader.ReadResource((int)RES_ID.MCCOMMERROR), MessageBoxButtons.OK, MessageBoxIcon.Hand);	
 							shutDown = true;							
 							return false;
 						default:
-							MessageBox.Show(this, error.Message, CReader.ReadResource(1148), MessageBoxButtons.OK, MessageBoxIcon.Error);
+							MessageBox.Show(this, error.Message, CReader.ReadResource((int)RES_ID.MCCOMMERROR), MessageBoxButtons.OK, MessageBoxIcon.Error);
 							shutDown = true;
 							return false;						
 					}
@@ -989,7 +989,7 @@ namespace ElneLin
 					case "port is already open.":
 						break;
 					case "could not open port":
-						string InitError = CReader.ReadResource( 1107);
+						string InitError = CReader.ReadResource((int)RES_ID.COMMPORTNOTHERE);
 						MessageBox.Show(this, InitError, "frmSendStatus.InitPortController()", MessageBoxButtons.OK, MessageBoxIcon.Error);				
 						return false;
 					default:
@@ -1189,7 +1189,7 @@ namespace ElneLin
 		{
 			ERROR.Image = imgStatus.Images[4];
 			ERROR.Refresh();
-			labelStatusRQ.Text = CReader.ReadResource( 1102);
+			labelStatusRQ.Text = CReader.ReadResource((int)RES_ID.ERROR);
 			labelStatusRQ.Refresh();
 			Application.DoEvents();    // Causes flashing
 			bool BreakState = false;
@@ -1205,7 +1205,7 @@ namespace ElneLin
 				{   // No error to process just return
 					return;
 				}
-				szError = CReader.ReadResource( 1098)	;
+				szError = CReader.ReadResource((int)RES_ID.THERE)	;
 				if  (BreakState)
 				{
 					szError += " " + CReader.ReadResource( 1099);
@@ -1218,7 +1218,7 @@ namespace ElneLin
 					// break plus overrun gives text 1098, 1099, a comma, then 1101.
 					if ( bError)	
 						szError += ",";
-					szError += " " + CReader.ReadResource( 1100);
+					szError += " " + CReader.ReadResource((int)RES_ID.FRAMERROR);
 					bError = true;
 					concat = true;
 				}
@@ -1226,7 +1226,7 @@ namespace ElneLin
 				{
 					if ( bError)
 						szError += ",";
-					szError += " " + CReader.ReadResource( 1101);
+					szError += " " + CReader.ReadResource((int)RES_ID.OVFERROR);
 					  concat = true;
 				}
 				if (concat)
@@ -1298,7 +1298,7 @@ namespace ElneLin
 			{
 				if(blistening)
 				{
-					labelStatusRQ.Text = CReader.ReadResource( 1136);
+					labelStatusRQ.Text = CReader.ReadResource((int)RES_ID.WAITING);
 					labelStatusRQ.Invalidate();
 					labelStatusRQ.Refresh();
 					return;
@@ -1342,7 +1342,7 @@ namespace ElneLin
 			{
 				if (cboMachine.Text.Length == 0)
 				{
-					MessageBox.Show(this, CReader.ReadResource( 1103), CReader.ReadResource( 1139), MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(this, CReader.ReadResource((int)RES_ID.CHOOSEAMACHINE), CReader.ReadResource( 1139), MessageBoxButtons.OK, MessageBoxIcon.Information);
 					return;
 				}
 				// This only re-arms the waiting state. The port was opened in InitPortController,
