@@ -251,7 +251,7 @@ namespace ElneLin
                this.lblReceiveRemoveCharacters = new System.Windows.Forms.Label();
                this.lblReceiveOmitLines = new System.Windows.Forms.Label();
                this.lblReceiveStartTrigger = new System.Windows.Forms.Label();
-               this.txtDefaultSendExt = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
+               this.ultraTabPageControl5 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
                this.button1 = new System.Windows.Forms.Button();
                this.imgButtons = new System.Windows.Forms.ImageList(this.components);
                this.fraDefaultReceiveDir = new System.Windows.Forms.GroupBox();
@@ -333,7 +333,7 @@ namespace ElneLin
                ((System.ComponentModel.ISupportInitialize)(this.txtReceiveStartTrigger)).BeginInit();
                ((System.ComponentModel.ISupportInitialize)(this.txtReceiveOmitLines)).BeginInit();
                ((System.ComponentModel.ISupportInitialize)(this.cboReceiveRemoveCharacters)).BeginInit();
-               this.txtDefaultSendExt.SuspendLayout();
+               this.ultraTabPageControl5.SuspendLayout();
                this.fraDefaultReceiveDir.SuspendLayout();
                ((System.ComponentModel.ISupportInitialize)(this.txtDefaultReceiveAdditionalExt)).BeginInit();
                ((System.ComponentModel.ISupportInitialize)(this.txtDefaultReceiveExt)).BeginInit();
@@ -1124,14 +1124,14 @@ namespace ElneLin
                this.helpProvider1.SetShowHelp(this.lblReceiveStartTrigger, ((bool)(resources.GetObject("lblReceiveStartTrigger.ShowHelp"))));
                this.lblReceiveStartTrigger.Tag = "1034";
                // 
-               // txtDefaultSendExt
+               // ultraTabPageControl5
                // 
-               this.txtDefaultSendExt.Controls.Add(this.button1);
-               this.txtDefaultSendExt.Controls.Add(this.fraDefaultReceiveDir);
-               this.txtDefaultSendExt.Controls.Add(this.fraDirDefaultSend);
-               resources.ApplyResources(this.txtDefaultSendExt, "txtDefaultSendExt");
-               this.txtDefaultSendExt.Name = "txtDefaultSendExt";
-               this.helpProvider1.SetShowHelp(this.txtDefaultSendExt, ((bool)(resources.GetObject("txtDefaultSendExt.ShowHelp"))));
+               this.ultraTabPageControl5.Controls.Add(this.button1);
+               this.ultraTabPageControl5.Controls.Add(this.fraDefaultReceiveDir);
+               this.ultraTabPageControl5.Controls.Add(this.fraDirDefaultSend);
+               resources.ApplyResources(this.ultraTabPageControl5, "ultraTabPageControl5");
+               this.ultraTabPageControl5.Name = "ultraTabPageControl5";
+               this.helpProvider1.SetShowHelp(this.ultraTabPageControl5, ((bool)(resources.GetObject("ultraTabPageControl5.ShowHelp"))));
                // 
                // button1
                // 
@@ -1721,7 +1721,7 @@ namespace ElneLin
                this.ultraTabControl1.Controls.Add(this.ultraTabPageControl2);
                this.ultraTabControl1.Controls.Add(this.ultraTabPageControl3);
                this.ultraTabControl1.Controls.Add(this.ultraTabPageControl4);
-               this.ultraTabControl1.Controls.Add(this.txtDefaultSendExt);
+               this.ultraTabControl1.Controls.Add(this.ultraTabPageControl5);
                this.ultraTabControl1.Name = "ultraTabControl1";
                this.ultraTabControl1.SharedControlsPage = this.ultraTabSharedControlsPage1;
                this.helpProvider1.SetShowHelp(this.ultraTabControl1, ((bool)(resources.GetObject("ultraTabControl1.ShowHelp"))));
@@ -1734,7 +1734,7 @@ namespace ElneLin
                resources.ApplyResources(ultraTab3, "ultraTab3");
                ultraTab4.TabPage = this.ultraTabPageControl4;
                resources.ApplyResources(ultraTab4, "ultraTab4");
-               ultraTab5.TabPage = this.txtDefaultSendExt;
+               ultraTab5.TabPage = this.ultraTabPageControl5;
                resources.ApplyResources(ultraTab5, "ultraTab5");
                ultraTab5.Visible = false;
                this.ultraTabControl1.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
@@ -1935,7 +1935,7 @@ namespace ElneLin
                ((System.ComponentModel.ISupportInitialize)(this.txtReceiveStartTrigger)).EndInit();
                ((System.ComponentModel.ISupportInitialize)(this.txtReceiveOmitLines)).EndInit();
                ((System.ComponentModel.ISupportInitialize)(this.cboReceiveRemoveCharacters)).EndInit();
-               this.txtDefaultSendExt.ResumeLayout(false);
+               this.ultraTabPageControl5.ResumeLayout(false);
                this.fraDefaultReceiveDir.ResumeLayout(false);
                ((System.ComponentModel.ISupportInitialize)(this.txtDefaultReceiveAdditionalExt)).EndInit();
                ((System.ComponentModel.ISupportInitialize)(this.txtDefaultReceiveExt)).EndInit();

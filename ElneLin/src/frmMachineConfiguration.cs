@@ -92,7 +92,7 @@ namespace ElneLin
         private Label lblSendDelayBeforeEachLine;
         private GroupBox fraSendAdvancedSettings;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor chkSendWaitForXOn;
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl txtDefaultSendExt;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl5;
         private GroupBox fraDirDefaultSend;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor txtDefaultSendDir;
         private Label lblDefaultSendDir;
