@@ -815,17 +815,17 @@ namespace ElneLin
             //   Initialize the port controller (or properly report that there's no available 
             //   ports
             //
-			string File = cboMachine.Text;
-			if (File.Length == 0)
+			string machineFile = cboMachine.Text;
+			if (machineFile.Length == 0)
 			{
 				return;
 			}
 
-            File = System.IO.Path.Combine(getPathToMachines(), File);
-            if (System.IO.File.Exists(File))
+            machineFile = System.IO.Path.Combine(getPathToMachines(), machineFile);
+            if (System.IO.File.Exists(machineFile))
 			{				
 				CMachine Machine = new CMachine();
-				thisParams = Machine.ReadMachineInfo(File);
+				thisParams = Machine.ReadMachineInfo(machineFile);
 				InitPortController();
 				return;
 			}
