@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Job N1, the machine-configuration dialog: its toolbar (Save, Delete), its stop/data-bit
+    /// The machine-configuration dialog: its toolbar (Save, Delete), its stop/data-bit
     /// check, the ASCII context menu, and the machine file read back through CMachine.
     /// </summary>
     public class MachineConfigTests

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Job N3, receive: frmReceive as CMainFrontEnd builds it for "/receive nc /machine m", the
+    /// Receive: frmReceive as CMainFrontEnd builds it for "/receive nc /machine m", the
     /// machine sending over a socat pseudo-terminal pair (see Cable and Rig in SendTests.cs).
     /// </summary>
     [Collection("Serial")]

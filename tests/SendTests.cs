@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Job N2, transmit: frmSendStatus as CMainFrontEnd builds it for "/transmit nc /machine m",
+    /// Transmit: frmSendStatus as CMainFrontEnd builds it for "/transmit nc /machine m",
     /// sending over a socat pseudo-terminal pair to the machine's end of the cable.
     /// </summary>
     [Collection("Serial")]

@@ -12,9 +12,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The English update path (jobs U2, U3) through UpdateController as Main starts it. The feed
-    /// is a folder named by UPDATE_FEED; the installers are tiny programs that append their name
-    /// to a log; the dialogs are answered from a timer on the test's side.
+    /// The English update path (list and install, or install locally) through UpdateController as
+    /// Main starts it. The feed is a folder named by UPDATE_FEED; the installers are tiny programs
+    /// that append their name to a log; the dialogs are answered from a timer on the test's side.
     /// </summary>
     public class UpdateInstallTests : IDisposable
     {

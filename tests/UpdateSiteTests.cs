@@ -15,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The settings, the language choice and the update-site path (jobs U1, U4). The program reads
+    /// The settings, the language choice and the update-site path. The program reads
     /// the .config beside UpdateManager.exe, so a test that needs other settings writes them there
     /// for its run (see WithConfig).
     /// </summary>
