@@ -57,7 +57,7 @@ namespace Stubs
             string machines = ((string)dialog.GetType().GetMethod("getPathToMachines").Invoke(dialog, null)).Replace('\\', '/');
 
             // The package folder is the shared folder above common\editors\...\Machines, so the
-            // editor that the receive job looks for (under common\Editors) lies beside the machines
+            // editor that the receive form looks for (under common\Editors) lies beside the machines
             // folder; the two spellings are linked.
             string editorDir = Path.GetDirectoryName(machines);
             string common = Path.GetDirectoryName(Path.GetDirectoryName(editorDir));
